@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class delete_numb : MonoBehaviour {
+	
+	int a;
+	
+	/// <summary>
+	/// Remembers that a pause happened, then destroys this object on the first frame time runs
+	/// again; with no pause it stays forever.
+	/// </summary>
+	void Update () {
+		if(Time.timeScale == 0){
+			a = 1;
+		}
+		
+		if(Time.timeScale != 0 && a == 1){
+			Destroy(gameObject);
+		}
+	}
+}

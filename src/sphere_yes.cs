@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker that lives while the "Sphere" preference keeps the value read in Start and removes itself
+/// once it changes.
+/// </summary>
+public class sphere_yes : MonoBehaviour {
+	
+	int a;
+
+	public static bool yes_;
+
+	GameObject fon;
+
+	void Start () {
+		yes_ = true;
+		a = PlayerPrefs.GetInt("Sphere", 0);
+	}
+	
+	void Update () {
+		if(PlayerPrefs.GetInt("Sphere",0) != a){
+			yes_ = false;
+			Destroy (gameObject);
+		}
+	}
+}
