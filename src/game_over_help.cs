@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 public class game_over_help : MonoBehaviour {
     private float time=0;
     public GameObject load;

@@ -2,7 +2,8 @@ using UnityEngine;
 
 public class loading : MonoBehaviour {
 
-    public static int level = -1;
+    // The menu (level 0) is the first scene, so it opens under the overlay on the first launch too.
+    public static int level = 0;
     bool full;
     public static bool destroy_;
 
@@ -18,7 +19,8 @@ public class loading : MonoBehaviour {
             full = false;
         destroy_ = false;
         mute.stay = true; cry_.STOP = true;
-        // Scene 1 starts paused under the overlay, and other scenes start at half speed.
+        // Scene 1 starts paused under the overlay until it is gone, and other scenes start at half
+        // speed.
         if (Application.loadedLevel == 1) 
             Time.timeScale = 0;
         else
@@ -45,6 +47,7 @@ public class loading : MonoBehaviour {
         {
             cry_.STOP = false;
             mute.stay = false;
+            Time.timeScale = 0.5f;
             // This flag signals to the line script that input may start.
             destroy_ = true;
             Destroy(this.gameObject);
