@@ -248,8 +248,9 @@ public static class Scenes
             Component help = numder == 1 ? Button<help>(helps[0], x, 0.4f) : numder == 2 ? Button<help_line>(helps[1], x, 0.4f) : Button<help_speed>(helps[2], x, 0.4f);
             Set(help, "help_", popup);
         }
-        Obj("cube_fon", 0f, -2.8f, 2f).AddComponent<BoxCollider>().size = new Vector3(5.625f, 2.8f, 1f);
-        Obj("cube_fon", 0f, -2.8f, 2f).AddComponent<cube_fon>();
+        GameObject strip = Obj("cube_fon", 0f, -2.8f, 2f);
+        strip.AddComponent<BoxCollider>().size = new Vector3(5.625f, 2.8f, 1f);
+        strip.AddComponent<cube_fon>();
         GameObject outline = Prefab(Sprite(Obj("yes", 0f, 0f, 0.5f)));
         outline.AddComponent<yes>();
         System.Func<GameObject, Component>[] cards = { c => c.AddComponent<fon_1>(), c => c.AddComponent<fon_2>(), c => c.AddComponent<fon_3>(),
