@@ -53,6 +53,26 @@ public static class Scenes
         return o;
     }
 
+    /// <summary>A bomb's blast: a growing trigger circle, a child at the bomb.</summary>
+    static GameObject Blast(GameObject bomb, string name)
+    {
+        Vector3 at = bomb.transform.position;
+        GameObject blast = Child(bomb, Obj(name, at.x, at.y, 0f, scale: 0.1f));
+        CircleCollider2D circle = blast.AddComponent<CircleCollider2D>();
+        circle.radius = 0.1f;
+        circle.isTrigger = true;
+        return blast;
+    }
+
+    /// <summary>A drawn line: its renderer and an edge collider that the script enables.</summary>
+    static GameObject Line(string name)
+    {
+        GameObject line = Obj(name, 0f, 0f);
+        line.AddComponent<LineRenderer>();
+        line.AddComponent<EdgeCollider2D>().enabled = false;
+        return line;
+    }
+
     /// <summary>A popup: cry_ at the root, in front, growing from a small scale; its buttons are children.</summary>
     static GameObject Popup(string name, params Component[] buttons)
     {
@@ -181,18 +201,11 @@ public static class Scenes
             Set(game, balls[i], ball);
             GameObject bomb = Ball(bombs[i]);
             bomb.AddComponent<sphere_boom>().plus_dva = plus;
-            GameObject blast = Child(bomb, Obj("bombom", 0f, 0f, 0f, scale: 0.1f));
-            CircleCollider2D circle = blast.AddComponent<CircleCollider2D>();
-            circle.radius = 0.1f;
-            circle.isTrigger = true;
-            blast.AddComponent<bombom>();
+            Blast(bomb, "bombom").AddComponent<bombom>();
             Set(game, bombFields[i], Prefab(bomb));
             Set(game, "box_" + (i + 1), Boxes("box_" + (i + 1)));
         }
-        GameObject line = Obj("line_renderer", 0f, 0f);
-        line.AddComponent<LineRenderer>();
-        line.AddComponent<EdgeCollider2D>().enabled = false;
-        line_renderer drawing = line.AddComponent<line_renderer>();
+        line_renderer drawing = Line("line_renderer").AddComponent<line_renderer>();
         drawing.cerebro = new Material("cerebro");
         drawing.gold = new Material("gold");
     }
@@ -293,20 +306,12 @@ public static class Scenes
         GameObject bomb = Ball("game_help_boom");
         bomb.transform.position = new Vector3(2f, 0f, 0f);
         game_help_boom fuse = bomb.AddComponent<game_help_boom>();
-        GameObject blast = Child(bomb, Obj("game_help_bom", 2f, 0f, 0f, scale: 0.1f));
-        CircleCollider2D circle = blast.AddComponent<CircleCollider2D>();
-        circle.radius = 0.1f;
-        circle.isTrigger = true;
-        blast.AddComponent<game_help_bom>();
+        Blast(bomb, "game_help_bom").AddComponent<game_help_bom>();
         fuse.plus_dva = plus;
         fuse.s = Prefab(bomb);
-        GameObject ball = TutorialBall(plus, bomb, over);
+        TutorialBall(plus, bomb, over);
         fuse.b = Prefab(TutorialBall(plus, bomb, over));
-        ball.name = "game_help";
-        GameObject line = Obj("game_help_line", 0f, 0f);
-        line.AddComponent<LineRenderer>();
-        line.AddComponent<EdgeCollider2D>().enabled = false;
-        game_help_line guided = line.AddComponent<game_help_line>();
+        game_help_line guided = Line("game_help_line").AddComponent<game_help_line>();
         guided.gold = new Material("gold");
         guided.def = new Material("def");
         Sprite(Obj("line_", 0f, -2f)).AddComponent<line_>();

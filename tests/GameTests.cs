@@ -116,4 +116,15 @@ public class GameTests
         Play.Do("wait 0.5");
         Assert.Equal(level, Application.loadedLevel);
     }
+
+    [Theory]
+    [InlineData(1, "ВАУ(Clone)")]
+    [InlineData(2, "тест 1(Clone)")]
+    [InlineData(3, "Sphere norm(Clone)")]
+    public void Each_saved_skin_spawns_its_own_boxes_and_balls(int skin, string ball)
+    {
+        Play.Launch(1, "set Sphere " + skin, "wait 1");
+        Assert.Single(Play.All(ball));
+        Assert.Single(Play.All("box_" + skin + "(Clone)"));
+    }
 }
