@@ -27,11 +27,7 @@ namespace UnityEngine
         /// <summary>Forgets the scene, the preferences and the input, as a new process has them.</summary>
         public static void Reset()
         {
-            objects.Clear();
-            dying.Clear();
-            touching.Clear();
-            hovered.Clear();
-            pressed.Clear();
+            ClearScene();
             Errors.Clear();
             pendingLevel = null;
             frameCount = 0;
@@ -42,16 +38,21 @@ namespace UnityEngine
             ClearPrefs();
         }
 
-        public static void RegisterScene(int level, Action build) { builders[level] = build; }
-
-        /// <summary>Every scene object goes, the builder of that level runs, then Awake.</summary>
-        public static void LoadScene(int level)
+        static void ClearScene()
         {
             objects.Clear();
             dying.Clear();
             touching.Clear();
             hovered.Clear();
             pressed.Clear();
+        }
+
+        public static void RegisterScene(int level, Action build) { builders[level] = build; }
+
+        /// <summary>Every scene object goes, the builder of that level runs, then Awake.</summary>
+        public static void LoadScene(int level)
+        {
+            ClearScene();
             Application.loadedLevel = level;
             builders[level]();
             foreach (GameObject o in objects.ToArray())
