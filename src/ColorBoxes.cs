@@ -7,8 +7,8 @@ public class ColorBoxes : MonoBehaviour
 
 	public GameObject LeftTopBox, LeftBottomBox, TopBox, BottomBox, RightBottomBox;
 
-	private float screenW = Screen.width;
-	private float screenH = Screen.height;
+	private float screenW;
+	private float screenH;
 
 	private Vector3 pos;
 
@@ -65,6 +65,8 @@ public class ColorBoxes : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		screenW = Screen.width;
+		screenH = Screen.height;
 		pos_x (LeftTopBox, 0);
 		pos_x (LeftBottomBox, 0);
 		pos_y (TopBox, screenH);

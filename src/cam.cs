@@ -9,11 +9,11 @@ public class cam : MonoBehaviour
     public GameObject Sphere, Sphere_1, Sphere_2, q, box_1, box_2, box_3;
 
     /// <summary>
-    /// Read once when the component is created, so a later resolution or orientation change does
-    /// not move the spawn area.
+    /// Read once in Start, so a later resolution or orientation change does not move the spawn
+    /// area.
     /// </summary>
-    float screenW = Screen.width;
-    float screenH = Screen.height;
+    float screenW;
+    float screenH;
     float time;
     /// <summary>
     /// Digit count minus one for the score being drawn; Update resets it to -1 at the end of every
@@ -64,6 +64,8 @@ public class cam : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        screenW = Screen.width;
+        screenH = Screen.height;
         b = -1;
         // Overrides the field default of 15: the first ball after the opening one waits until time
         // passes 30, about 15 seconds since time runs at double speed.

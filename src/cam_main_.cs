@@ -8,8 +8,8 @@ public class cam_main_ : MonoBehaviour
 {
     public GameObject Sphere, Sphere_1, Sphere_2, box_1, box_2, new_laung, quit;
 
-    float screenW = Screen.width;
-    float screenH = Screen.height;
+    float screenW;
+    float screenH;
     public float time;
     public float pos;
     Vector2 pos_puly;
@@ -50,6 +50,8 @@ public class cam_main_ : MonoBehaviour
     }
     void Start()
     {
+        screenW = Screen.width;
+        screenH = Screen.height;
         Appodeal.initialize ("YOUR_APPODEAL_APP_KEY", 3);
         // Opens the language picker only on the very first launch, before a language has been
         // saved.

@@ -3,8 +3,8 @@ using UnityEngine;
 public class fon_1 : MonoBehaviour {
 	
 	
-	float screenW = Screen.width;
-	float screenH = Screen.height;
+	float screenW;
+	float screenH;
 	
 	public GameObject yes_;
 	public GameObject no_;
@@ -36,6 +36,8 @@ public class fon_1 : MonoBehaviour {
 	
 	
 	void Start() { 
+		screenW = Screen.width;
+		screenH = Screen.height;
 		yes.yes_ = false;
 		collider = gameObject.GetComponent<BoxCollider2D>();
 		

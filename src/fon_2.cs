@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class fon_2 : MonoBehaviour {
 	
-	float screenW = Screen.width;
-	float screenH = Screen.height;
+	float screenW;
+	float screenH;
 	
 	public GameObject yes_;
 	public GameObject cry;
@@ -32,6 +32,8 @@ public class fon_2 : MonoBehaviour {
 	
 	
 	void Start() {
+		screenW = Screen.width;
+		screenH = Screen.height;
 		
 		collider = gameObject.GetComponent<BoxCollider2D>();
 		// Buying this card saves fon_2 as 1; once bought, the collider gets this size on later

@@ -29,9 +29,9 @@ public class fon_4 : MonoBehaviour
 
 	private bool exit;
 
-	private float screenW = (float)Screen.width;
+	private float screenW;
 
-	private float screenH = (float)Screen.height;
+	private float screenH;
 
 	private float speed = 0.01f;
 
@@ -43,6 +43,8 @@ public class fon_4 : MonoBehaviour
 
 	private void Start()
 	{
+		screenW = (float)Screen.width;
+		screenH = (float)Screen.height;
 		collider = base.gameObject.GetComponent<BoxCollider2D>();
 		if (PlayerPrefs.GetInt("fon_4", 0) == 1)
 		{

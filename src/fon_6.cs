@@ -19,13 +19,15 @@ public class fon_6 : MonoBehaviour
 	private bool dopysk;
 	public static bool down;
 	private bool exit;
-	float screenW = Screen.width, screenH = Screen.height;
+	float screenW, screenH;
 	private float speed = 0.01f;
 	float progress = 1.01f;
 	float speed_2 = 0.01f;
 	private Vector2 pos_pos = cube_fon.pos_mouse;
 	void Start()
 	{
+		screenW = Screen.width;
+		screenH = Screen.height;
 		collider = gameObject.GetComponent<BoxCollider2D>();
 		if (PlayerPrefs.GetInt("fon_6", 0) == 1)
 		{

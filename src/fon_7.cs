@@ -22,7 +22,7 @@ public class fon_7 : MonoBehaviour {
 	/// Screen size is read once when the object is created, so the slot positions do not follow a
 	/// later resize.
 	/// </summary>
-	private float screenW = Screen.width, screenH = Screen.height;   //переменные отвечают за длину и ширину экрана          
+	private float screenW, screenH;   //переменные отвечают за длину и ширину экрана          
 	private float speed = 0.01f;//переменная отвечает за скорость перемещения кубика за мышкой   
 	private float progress = 1.01f;//переменная отвечает за прогресс перемещения кубика(по какой оси будет двигатся кубик) 
 	private float speed_2 = 0.01f;
@@ -33,6 +33,7 @@ public class fon_7 : MonoBehaviour {
 	private Vector2 pos_pos = cube_fon.pos_mouse;//нужна для перемещения кубика в определённые точки, то есть если не будет этой переменной, то кубик будет вечно плясать,а он это не должен
 
 	private void Start () {
+	screenW = Screen.width; screenH = Screen.height;
 	collider = gameObject.GetComponent<BoxCollider2D>();
 	
 	if(PlayerPrefs.GetInt("fon_7",0) == 1){

@@ -7,8 +7,8 @@ public class help_box : MonoBehaviour {
     public GameObject box_5;
     public GameObject box_6;
     Vector3 pos;
-    float screenW = Screen.width;
-    float screenH = Screen.height;
+    float screenW;
+    float screenH;
     /// <summary>
     /// Moves x to the world x of screen column screenW_ and keeps its own y. pos is a shared field,
     /// so pos.y keeps its last value.
@@ -72,6 +72,8 @@ public class help_box : MonoBehaviour {
      }
 	// Use this for initialization
 	void Start () {
+        screenW = Screen.width;
+        screenH = Screen.height;
         // Places the templates at the screen edges before copying them, so each copy starts at its
         // template's new position.
         pos_x(box_2,0f);

@@ -14,6 +14,7 @@ namespace UnityEngine
     {
         internal static List<GameObject> objects = new List<GameObject>();
         internal static int? pendingLevel;
+        internal static bool constructing;
         static List<GameObject> dying = new List<GameObject>();
         static Dictionary<int, Action> builders = new Dictionary<int, Action>();
         static List<(Collider2D, Collider2D)> touching = new List<(Collider2D, Collider2D)>();
@@ -121,6 +122,32 @@ namespace UnityEngine
                 pendingLevel = null;
                 LoadScene(level);
             }
+        }
+
+        /// <summary>
+        /// Makes a component the way Unity does: its constructor and field initializers may not read
+        /// the screen size; such a read throws, the error is logged and the fields not yet set keep
+        /// their defaults.
+        /// </summary>
+        internal static T Construct<T>() where T : Component
+        {
+            T c = (T)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(T));
+            constructing = true;
+            try
+            {
+                typeof(T).GetConstructor(Type.EmptyTypes).Invoke(c, null);
+            }
+            catch (TargetInvocationException e)
+            {
+                Errors.Add($"{typeof(T).Name} constructor: {e.InnerException.GetType().Name}: {e.InnerException.Message}");
+                if (c is Behaviour b)
+                    b.enabled = true;
+            }
+            finally
+            {
+                constructing = false;
+            }
+            return c;
         }
 
         internal static void MarkDestroyed(GameObject go)

@@ -48,7 +48,8 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T c = new T { gameObject = this };
+            T c = Host.Construct<T>();
+            c.gameObject = this;
             components.Add(c);
             return c;
         }

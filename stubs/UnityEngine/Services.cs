@@ -14,8 +14,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width => 1080;
-        public static int height => 1920;
+        public static int width => Host.constructing ? throw new InvalidOperationException("Screen.width is not readable while a component is constructed; read it in Awake or Start") : 1080;
+        public static int height => Host.constructing ? throw new InvalidOperationException("Screen.height is not readable while a component is constructed; read it in Awake or Start") : 1920;
     }
 
     public enum KeyCode { None, Escape }
