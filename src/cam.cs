@@ -172,11 +172,11 @@ public class cam : MonoBehaviour
                     } while (pos > screenW*8.5f / 10 || pos < screenW*1.5f / 10);
                     pos_puly.x = pos;
                     pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
-                    // Rerolls only while the spot is within 1 unit of both the ball and the bomb;
-                    // the names must match the clone names of this skin's prefabs, and
-                    // GameObject.Find returns null when none exists.
+                    // Rerolls only while the spot is within 1 unit of both the ball and the bomb,
+                    // or of the ball while no bomb is there; the names must match the clone names
+                    // of this skin's prefabs.
                     while (Mathf.Abs((pos_puly - new Vector2(GameObject.Find("Sphere norm(Clone)").transform.position.x, GameObject.Find("Sphere norm(Clone)").transform.position.y)).magnitude) < 1f &&
-                        Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_2(Clone)").transform.position.x, GameObject.Find("boom_2(Clone)").transform.position.y)).magnitude) < 1f)
+                        (GameObject.Find("boom_2(Clone)") == null || Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_2(Clone)").transform.position.x, GameObject.Find("boom_2(Clone)").transform.position.y)).magnitude) < 1f))
                     {
                         do
                         {
@@ -206,7 +206,7 @@ public class cam : MonoBehaviour
                     pos_puly.x = pos;
                     pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                     while (Mathf.Abs((pos_puly - new Vector2(GameObject.Find("тест 1(Clone)").transform.position.x, GameObject.Find("тест 1(Clone)").transform.position.y)).magnitude) < 1f &&
-                        Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom(Clone)").transform.position.x, GameObject.Find("boom(Clone)").transform.position.y)).magnitude) < 1f)
+                        (GameObject.Find("boom(Clone)") == null || Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom(Clone)").transform.position.x, GameObject.Find("boom(Clone)").transform.position.y)).magnitude) < 1f))
                     {
                         do
                         {
@@ -236,7 +236,7 @@ public class cam : MonoBehaviour
                     pos_puly.x = pos;
                     pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                     while (Mathf.Abs((pos_puly - new Vector2(GameObject.Find("ВАУ(Clone)").transform.position.x, GameObject.Find("ВАУ(Clone)").transform.position.y)).magnitude) < 1f &&
-                        Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_1(Clone)").transform.position.x, GameObject.Find("boom_1(Clone)").transform.position.y)).magnitude) < 1f)
+                        (GameObject.Find("boom_1(Clone)") == null || Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_1(Clone)").transform.position.x, GameObject.Find("boom_1(Clone)").transform.position.y)).magnitude) < 1f))
                     {
                         do
                         {
@@ -276,7 +276,7 @@ public class cam : MonoBehaviour
                 pos_puly.x = pos;
                 pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                 while (Vector2.Distance(pos_puly, new Vector2(q.transform.position.x, q.transform.position.y)) < 1f &&
-                       Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_2(Clone)").transform.position.x, GameObject.Find("boom_2(Clone)").transform.position.y)).magnitude) < 1f)
+                       (GameObject.Find("boom_2(Clone)") == null || Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_2(Clone)").transform.position.x, GameObject.Find("boom_2(Clone)").transform.position.y)).magnitude) < 1f))
                 {
                     do
                     {
@@ -305,7 +305,7 @@ public class cam : MonoBehaviour
                 pos_puly.x = pos;
                 pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                 while (Mathf.Abs((pos_puly - new Vector2(GameObject.Find("тест 1(Clone)").transform.position.x, GameObject.Find("тест 1(Clone)").transform.position.y)).magnitude) < 1f &&
-                    Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom(Clone)").transform.position.x, GameObject.Find("boom(Clone)").transform.position.y)).magnitude) < 1f)
+                    (GameObject.Find("boom(Clone)") == null || Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom(Clone)").transform.position.x, GameObject.Find("boom(Clone)").transform.position.y)).magnitude) < 1f))
                 {
                     do
                     {
@@ -334,7 +334,7 @@ public class cam : MonoBehaviour
                 pos_puly.x = pos;
                 pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                 while (Mathf.Abs((pos_puly - new Vector2(GameObject.Find("ВАУ(Clone)").transform.position.x, GameObject.Find("ВАУ(Clone)").transform.position.y)).magnitude) < 1f &&
-                    Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_1(Clone)").transform.position.x, GameObject.Find("boom_1(Clone)").transform.position.y)).magnitude) < 1f)
+                    (GameObject.Find("boom_1(Clone)") == null || Mathf.Abs((pos_puly - new Vector2(GameObject.Find("boom_1(Clone)").transform.position.x, GameObject.Find("boom_1(Clone)").transform.position.y)).magnitude) < 1f))
                 {
                     do
                     {

@@ -10,7 +10,7 @@ public class BombTests
 {
     static void Hold(float x, float y)
     {
-        foreach (GameObject b in Play.All("тест 1(Clone)"))
+        foreach (GameObject b in Host.LiveObjects().Where(o => o.GetComponent<sharici>() != null).ToArray())
         {
             b.transform.position = new Vector3(x, y, 0f);
             b.GetComponent<Rigidbody2D>().velocity = new Vector2();
@@ -44,6 +44,23 @@ public class BombTests
         Play.Do("wait 0.02");
         Assert.Equal(1, Host.PlayCount(burst));
         Assert.True(Play.One("тест 1(Clone)").GetComponent<Rigidbody2D>().velocity.magnitude > 10f);
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    public void First_bomb_is_placed_a_unit_away_from_the_ball(int skin)
+    {
+        Play.Launch(1, "seed 8", "set Sphere " + skin, "wait 1");
+        score.score_1 = 25;
+        for (int i = 0; i < 2000 && !Host.LiveObjects().Any(o => o.GetComponent<sphere_boom>() != null); i++)
+        {
+            Hold(0f, 0f);
+            Play.Do("wait 0.02");
+        }
+        Assert.Empty(Host.Errors);
+        Assert.True(((Vector2)Host.LiveObjects().Single(o => o.GetComponent<sphere_boom>() != null).transform.position).magnitude >= 1f);
     }
 
     [Fact]
