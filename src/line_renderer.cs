@@ -69,6 +69,7 @@ public class line_renderer : MonoBehaviour
             GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, color_a);
             yes = false;
             time = 0;
+            time_gloadal = 0;
             isMousePressed = true;
             line.SetVertexCount(0);
             poinsOfLine.Clear();
@@ -117,10 +118,12 @@ public class line_renderer : MonoBehaviour
         if (isMousePressed)
         {
             time_gloadal += Time.deltaTime * 2f;
-            if (dlina >= dlina_max)
+            if (dlina >= dlina_max && poinsOfLine.Count > 1)
             {
                 // Once the drawn length reaches the cap, the oldest segment is dropped and its
                 // length subtracted, so the line keeps a roughly constant length while dragging.
+                // The length also counts the move from the press point, which is not stored, so a
+                // first move past the cap leaves one point and nothing to drop yet.
                 dlina -= Mathf.Abs((poinsOfLine[0] - poinsOfLine[1]).magnitude);
                 poinsOfLine.RemoveAt(0);
                 

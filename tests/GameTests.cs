@@ -57,6 +57,9 @@ public class GameTests
         Play.Do("wait 1");
         Assert.Equal(0, line.positionCount);
         Assert.False(edge.enabled);
+        Play.Do("down " + Play.At(-2f, -4f), "drag " + Play.At(0f, -4f), "drag " + Play.At(0.2f, -4f), "drag " + Play.At(0.4f, -4f));
+        Assert.Empty(Host.Errors);
+        Assert.Equal(0.4f, edge.points.Last().x, 3);
     }
 
     [Theory]
