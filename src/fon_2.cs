@@ -160,10 +160,10 @@ public class fon_2 : MonoBehaviour {
 				
 				PlayerPrefs.SetInt("fon",2);
 			}
-			// Unlike fon_1, the scale is reset only when cry_.STOP is false.
-			transform.localScale = new Vector3(0.29f,0.3004f,0f);
 		}
 		}
+		// The pressed shrink is undone on every release, even while cry_.STOP is set, as in fon_1.
+		transform.localScale = new Vector3(0.29f,0.3004f,0f);
 	}
 	
 	void OnMouseDown () {

@@ -191,8 +191,8 @@ public class fon_3 : MonoBehaviour
 					}
 				}
 			}
-			base.transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
 		}
+		base.transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
 	}
 
 	private void OnMouseDown()

@@ -179,9 +179,9 @@ public class fon_4 : MonoBehaviour
 					}
 				}
 			}
-			// Restores the tile's normal scale after the press shrink in OnMouseDrag.
-			base.transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
 		}
+		// Restores the tile's normal scale after the press shrink in OnMouseDrag.
+		base.transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
 	}
 
 	private void OnMouseDown()

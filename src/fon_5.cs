@@ -188,9 +188,9 @@ public class fon_5 : MonoBehaviour
 					}
 				}
 			}
-			// Restores the pressed card's normal scale on every release, including after a drag.
-			transform.localScale = new Vector3(0.29f, 0.3004f, 0);
 		}
+		// Restores the pressed card's normal scale on every release, including after a drag.
+		transform.localScale = new Vector3(0.29f, 0.3004f, 0);
 	}
 	void OnMouseDown()
 	{

@@ -179,8 +179,8 @@ public class fon_6 : MonoBehaviour
 					}
 				}
 			}
-			transform.localScale = new Vector3(0.29f, 0.3004f, 0);
 		}
+		transform.localScale = new Vector3(0.29f, 0.3004f, 0);
 	}
 	void OnMouseDown()
 	{

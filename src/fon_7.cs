@@ -115,9 +115,9 @@ public class fon_7 : MonoBehaviour {
 			// instead and nothing is bought.
 			if(PlayerPrefs.GetInt("fon_7",0) == 1){ PlayerPrefs.SetInt("fon",7); } else { money_ = PlayerPrefs.GetInt("money",0);if(money_ >= 500){ GameObject t = Instantiate(sure,sure.transform.position,sure.transform.rotation) as GameObject; down = true; } else { GameObject t = Instantiate(cry,cry.transform.position,cry.transform.rotation) as GameObject; } }
 		}	//создаём окошки, когда надо изменить фон, здесь down обозначает, что если сейчас поменяем фон, то мы смогли купить фон или нет, если сможем, то куб будет обратно катиться
+	}
 		// Restores the size that was shrunk by pressing, whether or not the click did anything.
 		transform.localScale = new Vector3(0.29f,0.3004f,0);	
-	}
 	}
 	
 	

@@ -81,7 +81,8 @@ bool exit;//выход
 		if(a == 5){Destroy(GameObject.Find("fon_5(Clone)"));}else 
 		if(a == 6){Destroy(GameObject.Find("fon_6(Clone)"));}else 
 		if(a == 7){Destroy(GameObject.Find("fon_7(Clone)"));}
-		bilo = false;transform.localScale = new Vector3(1,1,0);	//так же делаем кнопку прежнего размера, так как при переключении её могло не успеть увеличиться
+		bilo = false;
 	}
+	transform.localScale = new Vector3(1,1,0);	//так же делаем кнопку прежнего размера, так как при переключении её могло не успеть увеличиться
 	}
 }

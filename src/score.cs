@@ -170,6 +170,12 @@ public class score : MonoBehaviour {
 
 
 
+        if (score_ == 0)
+        {
+            GameObject number_00 = Instantiate(number_0, pos, number_0.transform.rotation) as GameObject;
+        }
+
+
         while (score_ >= 1)
         {
 

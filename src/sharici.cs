@@ -193,9 +193,8 @@ public class sharici : MonoBehaviour
 
 		tyda.y = y * znak_y;
 
-		// A negative component is also below 0.25, so this cuts the speed for any left or downward
-		// launch, not only near-axis ones.
-		if (tyda.x < 0.25f || tyda.y < 0.25f) {
+		// A near-axis launch is the longest vector, so its speed is cut.
+		if (Mathf.Abs(tyda.x) < 0.25f || Mathf.Abs(tyda.y) < 0.25f) {
 			speed_start -= 0.5f;
 		}
 

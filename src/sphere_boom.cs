@@ -182,8 +182,8 @@ public class sphere_boom : MonoBehaviour {
 		y = 1 - x;
 		tyda.y = y * znak_y;
 
-		// Tests signed values, so any leftward or downward direction also slows the ball by 0.5.
-		if(tyda.x < 0.25f||tyda.y < 0.25f)
+		// A near-axis direction is the longest vector, so it slows the ball by 0.5.
+		if(Mathf.Abs(tyda.x) < 0.25f||Mathf.Abs(tyda.y) < 0.25f)
 			speed_start -= 0.5f;
 
 		tyda *= speed_start;
