@@ -19,8 +19,7 @@ public class fon_7 : MonoBehaviour {
 	private bool exit;//выход с фона
 	
 	/// <summary>
-	/// Screen size is read once when the object is created, so the slot positions do not follow a
-	/// later resize.
+	/// Screen size is read once in Start, so the slot positions do not follow a later resize.
 	/// </summary>
 	private float screenW, screenH;   //переменные отвечают за длину и ширину экрана          
 	private float speed = 0.01f;//переменная отвечает за скорость перемещения кубика за мышкой   
@@ -116,8 +115,8 @@ public class fon_7 : MonoBehaviour {
 			if(PlayerPrefs.GetInt("fon_7",0) == 1){ PlayerPrefs.SetInt("fon",7); } else { money_ = PlayerPrefs.GetInt("money",0);if(money_ >= 500){ GameObject t = Instantiate(sure,sure.transform.position,sure.transform.rotation) as GameObject; down = true; } else { GameObject t = Instantiate(cry,cry.transform.position,cry.transform.rotation) as GameObject; } }
 		}	//создаём окошки, когда надо изменить фон, здесь down обозначает, что если сейчас поменяем фон, то мы смогли купить фон или нет, если сможем, то куб будет обратно катиться
 	}
-		// Restores the size that was shrunk by pressing, whether or not the click did anything.
-		transform.localScale = new Vector3(0.29f,0.3004f,0);	
+	// Restores the size that was shrunk by pressing, whether or not the click did anything.
+	transform.localScale = new Vector3(0.29f,0.3004f,0);	
 	}
 	
 	
