@@ -8,22 +8,13 @@ using Xunit;
 /// </summary>
 public class BombTests
 {
-    static void Hold(float x, float y)
-    {
-        foreach (GameObject b in Host.LiveObjects().Where(o => o.GetComponent<sharici>() != null).ToArray())
-        {
-            b.transform.position = new Vector3(x, y, 0f);
-            b.GetComponent<Rigidbody2D>().velocity = new Vector2();
-        }
-    }
-
     static GameObject DropBomb(int seed, params string[] settings)
     {
         Play.Launch(1, new[] { "seed " + seed, "set Sphere 2" }.Concat(settings).Append("wait 1").ToArray());
         score.score_1 = 25;
         for (int i = 0; i < 300 && Play.All("boom(Clone)").Length == 0; i++)
         {
-            Hold(0f, 4.4f);
+            Play.Hold(0f, 4.4f);
             Play.Do("wait 0.1");
         }
         return Play.One("boom(Clone)");
@@ -38,7 +29,7 @@ public class BombTests
         while (Play.All("boom(Clone)").Length > 0)
         {
             Assert.Equal(0, Host.PlayCount(burst));
-            Hold(bomb.transform.position.x - 0.6f, bomb.transform.position.y);
+            Play.Hold(bomb.transform.position.x - 0.6f, bomb.transform.position.y);
             Play.Do("wait 0.02");
         }
         Play.Do("wait 0.02");
@@ -56,7 +47,7 @@ public class BombTests
         score.score_1 = 25;
         for (int i = 0; i < 2000 && !Host.LiveObjects().Any(o => o.GetComponent<sphere_boom>() != null); i++)
         {
-            Hold(0f, 0f);
+            Play.Hold(0f, 0f);
             Play.Do("wait 0.02");
         }
         Assert.Empty(Host.Errors);
@@ -69,7 +60,7 @@ public class BombTests
         DropBomb(1);
         while (Play.All("boom(Clone)").Length > 0)
         {
-            Hold(0f, 4.4f);
+            Play.Hold(0f, 4.4f);
             Play.Do("wait 0.02");
         }
         Assert.Equal(27, score.score_1);

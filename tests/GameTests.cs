@@ -127,15 +127,13 @@ public class GameTests
     public void Next_ball_is_placed_a_unit_away_from_the_ball_while_no_bomb_is_in_play(int skin)
     {
         Play.Launch(1, "seed 8", "set Sphere " + skin, "wait 1");
-        GameObject[] balls = null;
-        for (int i = 0; i < 2000 && (balls = Host.LiveObjects().Where(o => o.GetComponent<sharici>() != null).ToArray()).Length < 2; i++)
+        for (int i = 0; i < 2000 && Play.Balls().Length < 2; i++)
         {
-            balls[0].transform.position = new Vector3();
-            balls[0].GetComponent<Rigidbody2D>().velocity = new Vector2();
+            Play.Hold(0f, 0f);
             Play.Do("wait 0.02");
         }
         Assert.Empty(Host.Errors);
-        Assert.True(((Vector2)balls[1].transform.position).magnitude >= 1f);
+        Assert.True(((Vector2)Play.Balls()[1].transform.position).magnitude >= 1f);
     }
 
     [Theory]

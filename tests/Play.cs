@@ -42,4 +42,17 @@ static class Play
     public static GameObject[] All(string name) => Host.LiveObjects().Where(o => o.name == name).ToArray();
 
     public static GameObject One(string name) => Host.LiveObjects().Single(o => o.name == name);
+
+    /// <summary>The round's balls, whatever the skin.</summary>
+    public static GameObject[] Balls() => Host.LiveObjects().Where(o => o.GetComponent<sharici>() != null).ToArray();
+
+    /// <summary>Keeps the balls still at a world point, as a player steering with lines would.</summary>
+    public static void Hold(float x, float y)
+    {
+        foreach (GameObject b in Balls())
+        {
+            b.transform.position = new Vector3(x, y, 0f);
+            b.GetComponent<Rigidbody2D>().velocity = new Vector2();
+        }
+    }
 }
