@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class ColorBoxes : MonoBehaviour
 {
@@ -78,22 +77,22 @@ public class ColorBoxes : MonoBehaviour
 		// loop also rejects codes already taken, so the six boxes get all of 0 to 5 in random
 		// order. The last loop accepts one draw in ten.
 		do {
-			color_1 = (int)(UnityEngine.Random.value * 10);
+			color_1 = (int)(Random.value * 10);
 		} while (color_1 >= 6);
 		do {
-			color_2 = (int)(UnityEngine.Random.value * 10);
+			color_2 = (int)(Random.value * 10);
 		} while (color_2>=6 || color_2== color_1);
 		do {
-			color_3 = (int)(UnityEngine.Random.value * 10);
+			color_3 = (int)(Random.value * 10);
 		} while (color_3 >= 6 || color_3 == color_2 || color_3 == color_1);
 		do {
-			color_4 = (int)(UnityEngine.Random.value * 10);
+			color_4 = (int)(Random.value * 10);
 		} while (color_4 >= 6 || color_4 == color_3 || color_4 == color_2 || color_4 == color_1);
 		do {
-			color_5 = (int)(UnityEngine.Random.value * 10);
+			color_5 = (int)(Random.value * 10);
 		} while (color_5 >= 6 || color_5 == color_4 || color_5 == color_3 || color_5 == color_2 || color_5 == color_1);
 		do {
-			color_6 = (int)(UnityEngine.Random.value * 10);
+			color_6 = (int)(Random.value * 10);
 		} while (color_6 >= 6 || color_6 == color_5 || color_6 == color_4 || color_6 == color_3 || color_6 == color_2 || color_6 == color_1);
 
 		// Cloned after positioning, so the clones keep the edge positions. The clones, not the

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -43,9 +42,9 @@ public class fon_3 : MonoBehaviour
 
 	private void Start()
 	{
-		screenW = (float)Screen.width;
-		screenH = (float)Screen.height;
-		collider = base.gameObject.GetComponent<BoxCollider2D>();
+		screenW = Screen.width;
+		screenH = Screen.height;
+		collider = gameObject.GetComponent<BoxCollider2D>();
 		// Only owned tiles get the enlarged collider here; unowned ones keep the size set in the
 		// scene until a purchase completes.
 		if (PlayerPrefs.GetInt("fon_3", 0) == 1)
@@ -53,13 +52,13 @@ public class fon_3 : MonoBehaviour
 			collider.offset = new Vector2(0f, 0f);
 			collider.size = new Vector2(5.072464f, 8.695652f);
 		}
-		Vector2 vector;
+		Vector2 pos;
 		// Home slot is at 83% of screen width and 22% of height, so on a 1000-pixel-wide screen
 		// the tile starts at x = 830 before conversion to world space.
-		vector.x = screenW * 8.3f / 10f;
-		vector.y = screenH * 2.2f / 10f;
-		vector = Camera.main.ScreenToWorldPoint(vector);
-		base.transform.position = vector;
+		pos.x = screenW * 8.3f / 10f;
+		pos.y = screenH * 2.2f / 10f;
+		pos = Camera.main.ScreenToWorldPoint(pos);
+		transform.position = pos;
 	}
 
 	private void Update()
@@ -68,7 +67,7 @@ public class fon_3 : MonoBehaviour
 		// spawning a yes_ marker at the tile.
 		if (PlayerPrefs.GetInt("fon", 0) == 3 && !yes.yes_)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(yes_, base.transform.position, base.transform.rotation) as GameObject;
+			GameObject gameObject = Instantiate(yes_, transform.position, transform.rotation) as GameObject;
 		}
 		if (cube_fon.yes)
 		{
@@ -78,7 +77,7 @@ public class fon_3 : MonoBehaviour
 			if (!dopysk)
 			{
 				pos_pos = cube_fon.pos_mouse;
-				pos_transform = base.transform.position;
+				pos_transform = transform.position;
 			}
 			// A movement of more than 0.15 world units latches dopysk, so a tap with a slight
 			// wobble still counts as a tap in OnMouseUp.
@@ -87,7 +86,7 @@ public class fon_3 : MonoBehaviour
 				// The target x is the start position plus the finger's screen offset scaled by
 				// progress; speed climbs from 0.01 to 0.1 per frame, so the tile catches up
 				// smoothly.
-				base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + progress * Input.mousePosition.x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, base.transform.position.y), speed);
+				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + progress * Input.mousePosition.x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), speed);
 				pos_pos = Camera.main.ScreenToWorldPoint(progress * Input.mousePosition);
 				dopysk = true;
 				if (speed < 0.1f)
@@ -109,27 +108,27 @@ public class fon_3 : MonoBehaviour
 			progress = 1.01f;
 			// With fon_1.a == 1 the tile glides at 0.1 per frame to where the release point puts
 			// it, and only starts snapping once it is within 0.1 units.
-			if (fon_1.a == 1 && Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
+			if (fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
 			{
-				base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, base.transform.position.y), 0.1f);
+				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), 0.1f);
 			}
-			else if (!(Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * -4.9f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x) && !(base.transform.position.x < Camera.main.ScreenToWorldPoint(new Vector2(screenW * -4.9f / 10f, 0f)).x))
+			else if (!(Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * -4.9f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x) && !(transform.position.x < Camera.main.ScreenToWorldPoint(new Vector2(screenW * -4.9f / 10f, 0f)).x))
 			{
-				if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
+				if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x, base.transform.position.y), 0.02f);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x, transform.position.y), 0.02f);
 				}
-				else if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
+				else if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x, base.transform.position.y), 0.02f);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x, transform.position.y), 0.02f);
 				}
-				else if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
+				else if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x, base.transform.position.y), 0.02f);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x, transform.position.y), 0.02f);
 				}
-				else if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x || base.transform.position.x > Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x)
+				else if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x || transform.position.x > Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x, base.transform.position.y), speed_2);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x, transform.position.y), speed_2);
 					if (!(speed_2 >= 0.06f))
 					{
 						// Edge pulls start at 0.01 and speed up by 0.06 per second of unscaled
@@ -140,7 +139,7 @@ public class fon_3 : MonoBehaviour
 			}
 			else
 			{
-				base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * -4.9f / 10f, 0f)).x, base.transform.position.y), speed_2);
+				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * -4.9f / 10f, 0f)).x, transform.position.y), speed_2);
 				if (!(speed_2 >= 0.06f))
 				{
 					speed_2 += 0.06f * Time.unscaledDeltaTime;
@@ -182,17 +181,17 @@ public class fon_3 : MonoBehaviour
 					money_ = PlayerPrefs.GetInt("money", 0);
 					if (money_ >= 500)
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+						GameObject gameObject = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
 						down = true;
 					}
 					else
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+						GameObject gameObject = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
 					}
 				}
 			}
 		}
-		base.transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
+		transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
 	}
 
 	private void OnMouseDown()
@@ -204,9 +203,9 @@ public class fon_3 : MonoBehaviour
 	{
 		// The pressed tile shrinks at one unit per second until its x scale reaches 0.27; the
 		// selected tile does not shrink.
-		if (cube_fon.yes && !exit && PlayerPrefs.GetInt("fon", 0) != 3 && base.transform.localScale.x > 0.27f)
+		if (cube_fon.yes && !exit && PlayerPrefs.GetInt("fon", 0) != 3 && transform.localScale.x > 0.27f)
 		{
-			base.transform.localScale -= new Vector3(1f, 1f, 0f) * Time.deltaTime;
+			transform.localScale -= new Vector3(1f, 1f, 0f) * Time.deltaTime;
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -43,28 +42,28 @@ public class fon_4 : MonoBehaviour
 
 	private void Start()
 	{
-		screenW = (float)Screen.width;
-		screenH = (float)Screen.height;
-		collider = base.gameObject.GetComponent<BoxCollider2D>();
+		screenW = Screen.width;
+		screenH = Screen.height;
+		collider = gameObject.GetComponent<BoxCollider2D>();
 		if (PlayerPrefs.GetInt("fon_4", 0) == 1)
 		{
 			collider.offset = new Vector2(0f, 0f);
 			collider.size = new Vector2(5.072464f, 8.695652f);
 		}
-		Vector2 vector;
+		Vector2 pos;
 		// Home slot is at 116% of screen width, off the right edge, so this tile only scrolls into
 		// view after a swipe left.
-		vector.x = screenW * 11.6f / 10f;
-		vector.y = screenH * 2.2f / 10f;
-		vector = Camera.main.ScreenToWorldPoint(vector);
-		base.transform.position = vector;
+		pos.x = screenW * 11.6f / 10f;
+		pos.y = screenH * 2.2f / 10f;
+		pos = Camera.main.ScreenToWorldPoint(pos);
+		transform.position = pos;
 	}
 
 	private void Update()
 	{
 		if (PlayerPrefs.GetInt("fon", 0) == 4 && !yes.yes_)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(yes_, base.transform.position, base.transform.rotation) as GameObject;
+			GameObject gameObject = Instantiate(yes_, transform.position, transform.rotation) as GameObject;
 		}
 		if (cube_fon.yes)
 		{
@@ -72,7 +71,7 @@ public class fon_4 : MonoBehaviour
 			if (!dopysk)
 			{
 				pos_pos = cube_fon.pos_mouse;
-				pos_transform = base.transform.position;
+				pos_transform = transform.position;
 			}
 			// After more than 0.15 units of movement the gesture is treated as a drag for the rest
 			// of the press.
@@ -80,7 +79,7 @@ public class fon_4 : MonoBehaviour
 			{
 				// Target equals start plus the finger's offset times progress, and the approach
 				// speed is capped at 0.1 per frame.
-				base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + progress * Input.mousePosition.x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, base.transform.position.y), speed);
+				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + progress * Input.mousePosition.x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), speed);
 				pos_pos = Camera.main.ScreenToWorldPoint(progress * Input.mousePosition);
 				dopysk = true;
 				if (speed < 0.1f)
@@ -100,27 +99,27 @@ public class fon_4 : MonoBehaviour
 			progress = 1.01f;
 			// While fon_1.a is 1, the tile first follows its release target and only snaps once it
 			// is within 0.1 units of it.
-			if (fon_1.a == 1 && Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
+			if (fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
 			{
-				base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, base.transform.position.y), 0.1f);
+				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), 0.1f);
 			}
-			else if (!(Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x) && !(base.transform.position.x < Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x))
+			else if (!(Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x) && !(transform.position.x < Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x))
 			{
-				if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
+				if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x, base.transform.position.y), 0.02f);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f / 10f, 0f)).x, transform.position.y), 0.02f);
 				}
-				else if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
+				else if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x, base.transform.position.y), 0.02f);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 5f / 10f, 0f)).x, transform.position.y), 0.02f);
 				}
-				else if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
+				else if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x, base.transform.position.y), 0.02f);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 8.3f / 10f, 0f)).x, transform.position.y), 0.02f);
 				}
-				else if (Mathf.Abs(base.transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 11.6f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x || base.transform.position.x > Camera.main.ScreenToWorldPoint(new Vector2(screenW * 11.6f / 10f, 0f)).x)
+				else if (Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(screenW * 11.6f / 10f, 0f)).x) <= Camera.main.ScreenToWorldPoint(new Vector2(screenW * 6.65f / 10f, 0f)).x || transform.position.x > Camera.main.ScreenToWorldPoint(new Vector2(screenW * 11.6f / 10f, 0f)).x)
 				{
-					base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 11.6f / 10f, 0f)).x, base.transform.position.y), speed_2);
+					transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * 11.6f / 10f, 0f)).x, transform.position.y), speed_2);
 					if (!(speed_2 >= 0.06f))
 					{
 						// Edge pull accelerates using unscaled time, so it keeps moving even when
@@ -131,7 +130,7 @@ public class fon_4 : MonoBehaviour
 			}
 			else
 			{
-				base.transform.position = Vector2.MoveTowards(base.transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x, base.transform.position.y), speed_2);
+				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f / 10f, 0f)).x, transform.position.y), speed_2);
 				if (!(speed_2 >= 0.06f))
 				{
 					speed_2 += 0.06f * Time.unscaledDeltaTime;
@@ -170,18 +169,18 @@ public class fon_4 : MonoBehaviour
 					money_ = PlayerPrefs.GetInt("money", 0);
 					if (money_ >= 500)
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+						GameObject gameObject = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
 						down = true;
 					}
 					else
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+						GameObject gameObject = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
 					}
 				}
 			}
 		}
 		// Restores the tile's normal scale after the press shrink in OnMouseDrag.
-		base.transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
+		transform.localScale = new Vector3(0.29f, 0.3004f, 0f);
 	}
 
 	private void OnMouseDown()
@@ -192,9 +191,9 @@ public class fon_4 : MonoBehaviour
 	private void OnMouseDrag()
 	{
 		// The shrink stops at 0.27 and never applies to the currently selected background.
-		if (cube_fon.yes && !exit && PlayerPrefs.GetInt("fon", 0) != 4 && base.transform.localScale.x > 0.27f)
+		if (cube_fon.yes && !exit && PlayerPrefs.GetInt("fon", 0) != 4 && transform.localScale.x > 0.27f)
 		{
-			base.transform.localScale -= new Vector3(1f, 1f, 0f) * Time.deltaTime;
+			transform.localScale -= new Vector3(1f, 1f, 0f) * Time.deltaTime;
 		}
 	}
 }

@@ -36,13 +36,13 @@ public class fon_5 : MonoBehaviour
 			collider.offset = new Vector2(0, 0);
 			collider.size = new Vector2(5.072464f, 8.695652f);
 		}
-		Vector2 MenuScreenPos;
+		Vector2 pos;
 		// The horizontal placement comes from the screen width. On a 1080 px wide screen, x = 1080
 		// * 14.9 / 10 = 1609.2 px, past the right edge until the carousel is dragged.
-		MenuScreenPos.x = screenW * 14.9f / 10f;
-		MenuScreenPos.y = screenH * 2.2f / 10f;
-		MenuScreenPos = Camera.main.ScreenToWorldPoint(MenuScreenPos);
-		transform.position = MenuScreenPos;
+		pos.x = screenW * 14.9f / 10f;
+		pos.y = screenH * 2.2f / 10f;
+		pos = Camera.main.ScreenToWorldPoint(pos);
+		transform.position = pos;
 
 	}
 

@@ -34,13 +34,13 @@ public class fon_6 : MonoBehaviour
 			collider.offset = new Vector2(0, 0);
 			collider.size = new Vector2(5.072464f, 8.695652f);
 		}
-		Vector2 MenuScreenPos;
+		Vector2 pos;
 		// On a 1080 px wide screen, x = 1080 * 18.2 / 10 = 1965.6 px, two slots beyond the right
 		// edge.
-		MenuScreenPos.x = screenW * 18.2f / 10f;
-		MenuScreenPos.y = screenH * 2.2f / 10f;
-		MenuScreenPos = Camera.main.ScreenToWorldPoint(MenuScreenPos);
-		transform.position = MenuScreenPos;
+		pos.x = screenW * 18.2f / 10f;
+		pos.y = screenH * 2.2f / 10f;
+		pos = Camera.main.ScreenToWorldPoint(pos);
+		transform.position = pos;
 
 	}
 

@@ -42,11 +42,11 @@ public class game_help_line : MonoBehaviour
 
     void Awake()
     {
-        line = base.gameObject.GetComponent<LineRenderer>();
+        line = gameObject.GetComponent<LineRenderer>();
         line.SetVertexCount(0);
         isMousePressed = false;
         poinsOfLine = new List<Vector2>();
-        collider = base.gameObject.GetComponent<EdgeCollider2D>();
+        collider = gameObject.GetComponent<EdgeCollider2D>();
     }
 
     // Update is called once per frame
@@ -54,7 +54,7 @@ public class game_help_line : MonoBehaviour
     {
         // When t is false the trail is reset and restarted from the guide position; setting t true
         // makes this run once per reset.
-        if (!game_help_line.t)
+        if (!t)
         {
            line.material = def;
             dlina = 0;

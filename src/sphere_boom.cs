@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class sphere_boom : MonoBehaviour {
@@ -72,7 +71,7 @@ public class sphere_boom : MonoBehaviour {
 
 		// Rejection sampling: only 0 to 5 are kept, each with equal chance.
 		do{
-			color = (int)(UnityEngine.Random.value * 10f);
+			color = (int)(Random.value * 10f);
 		}
 		while(color >= 6);
 		if(color == 0)
@@ -124,7 +123,7 @@ public class sphere_boom : MonoBehaviour {
 			transform.position.y > Camera.main.ScreenToWorldPoint(new Vector2(0,Screen.height*2.5f/10)).y&&
 			transform.position.y < Camera.main.ScreenToWorldPoint(new Vector2(0,Screen.height*7.5f/10)).y){
 			do{
-				nayti_znak = (int)(UnityEngine.Random.value * 10);
+				nayti_znak = (int)(Random.value * 10);
 			}while(nayti_znak > 1);
 			if(nayti_znak == 0){
 				znak_x = -1;
@@ -139,7 +138,7 @@ public class sphere_boom : MonoBehaviour {
 			transform.position.y > Camera.main.ScreenToWorldPoint(new Vector2(0,Screen.height*2.5f/10)).y&&
 			transform.position.y < Camera.main.ScreenToWorldPoint(new Vector2(0,Screen.height*7.5f/10)).y){
 			do{
-				nayti_znak = (int)(UnityEngine.Random.value * 10);
+				nayti_znak = (int)(Random.value * 10);
 			}while(nayti_znak > 1);
 			if(nayti_znak == 0){
 				znak_x = 1;
@@ -155,7 +154,7 @@ public class sphere_boom : MonoBehaviour {
 			transform.position.y < Camera.main.ScreenToWorldPoint(new Vector2(0,Screen.height*7.5f/10)).y&&
 			transform.position.y > Camera.main.ScreenToWorldPoint(new Vector2(0,Screen.height*2.5f/10)).y){
 			do{
-				nayti_znak = (int)(UnityEngine.Random.value * 10);
+				nayti_znak = (int)(Random.value * 10);
 			}while(nayti_znak > 3);
 			if(nayti_znak == 0){
 				znak_x = -1;
@@ -177,7 +176,7 @@ public class sphere_boom : MonoBehaviour {
 		
 		// Components sum to 1 before signs and scaling, so the direction varies but the magnitude
 		// does not stay constant.
-		x = UnityEngine.Random.value;
+		x = Random.value;
 		tyda.x = x * znak_x;
 		y = 1 - x;
 		tyda.y = y * znak_y;
@@ -192,7 +191,7 @@ public class sphere_boom : MonoBehaviour {
 		// Burst time is drawn from 1.3 to 10 in units of time_, which advances twice real time, so
 		// 0.65 to 5 seconds.
 		do{
-			boom = UnityEngine.Random.value * 10;
+			boom = Random.value * 10;
 		}
 		while(boom < 1.3f);
 	}
