@@ -56,7 +56,7 @@ public class anim : MonoBehaviour
 
 		// Spawns the marker every frame until something sets sphere_yes.yes_ true.
 		if (PlayerPrefs.GetInt ("Sphere", 0) == 1 && sphere_yes.yes_ == false) {
-			GameObject Yes = Instantiate (yes_,transform.position, transform.rotation) as GameObject;
+			Instantiate (yes_,transform.position, transform.rotation);
 		}
     }
 

@@ -97,7 +97,7 @@ public class cam : MonoBehaviour
             box_1 = box_3;
         }
         // Spawned after the skin choice so the box matches the selected ball.
-        GameObject r = Instantiate(box_1, box_1.transform.position, box_1.transform.rotation) as GameObject;
+        Instantiate(box_1, box_1.transform.position, box_1.transform.rotation);
 
 
         if (PlayerPrefs.GetInt("Sphere", 0) == 1)
@@ -252,7 +252,7 @@ public class cam : MonoBehaviour
                     }
                 }
                 // Clears the roll state so the next bomb needs a fresh set of rolls.
-                GameObject Spher = Instantiate(boom, pos_puly, boom.transform.rotation) as GameObject;
+                Instantiate(boom, pos_puly, boom.transform.rotation);
                 rand = 1f;
                 time_boom = 0;
                 kol_rand_shans = 0;
@@ -349,7 +349,7 @@ public class cam : MonoBehaviour
                     pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                 }
             }
-            GameObject Sph = Instantiate(Sphere, pos_puly, Sphere.transform.rotation) as GameObject;
+            Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
             // Counting spawns lets the code above tell the very first ball apart and apply the
             // interval floor after the second.
             dead += 1;
@@ -372,7 +372,7 @@ public class cam : MonoBehaviour
                 } while (pos > screenW * 8.5f / 10 || pos < screenW * 1.5f / 10);
                 pos_puly.x = pos;
                 pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
-                GameObject Spher = Instantiate(Sphere, pos_puly, Sphere.transform.rotation) as GameObject;
+                Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
                 dead += 1;
                 time = 0;
             }
@@ -408,43 +408,43 @@ public class cam : MonoBehaviour
                 a = number%10;
                 if (a == 0)
                 {
-                    GameObject Nub_0 = Instantiate(number_0, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_0, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 1)
                 {
-                    GameObject Nub_1 = Instantiate(number_1, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_1, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 2)
                 {
-                    GameObject Nub_2 = Instantiate(number_2, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_2, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 3)
                 {
-                    GameObject Nub_3 = Instantiate(number_3, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_3, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 4)
                 {
-                    GameObject Nub_4 = Instantiate(number_4, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_4, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 5)
                 {
-                    GameObject Nub_5 = Instantiate(number_5, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_5, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 6)
                 {
-                    GameObject Nub_6 = Instantiate(number_6, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_6, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 7)
                 {
-                    GameObject Nub_7 = Instantiate(number_7, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_7, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 8)
                 {
-                    GameObject Nub_8 = Instantiate(number_8, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_8, pos_number, number_0.transform.rotation);
                 }
                 else if (a == 9)
                 {
-                    GameObject Nub_9 = Instantiate(number_9, pos_number, number_0.transform.rotation) as GameObject;
+                    Instantiate(number_9, pos_number, number_0.transform.rotation);
                 }
                 number /= 10;
                 pos_number.x -= 1.5f;

@@ -57,7 +57,7 @@ public class cam_main_ : MonoBehaviour
         // saved.
         if (!PlayerPrefs.HasKey("language"))
         {
-            GameObject lan = Instantiate(new_laung, new_laung.transform.position, new_laung.transform.rotation) as GameObject;
+            Instantiate(new_laung, new_laung.transform.position, new_laung.transform.rotation);
         }
         if (!PlayerPrefs.HasKey("hight"))
         {
@@ -126,7 +126,7 @@ public class cam_main_ : MonoBehaviour
                 } while (pos > screenW * 6.5f / 10 || pos < screenW * 3.5f / 10);
                 pos_puly.x = pos;
                 pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
-                GameObject Spher = Instantiate(Sphere, pos_puly, Sphere.transform.rotation) as GameObject;
+                Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
                 dead++;
                 time = 0;
             }
@@ -145,7 +145,7 @@ public class cam_main_ : MonoBehaviour
             } while (pos > screenW * 6.5f / 10 || pos < screenW * 3.5f / 10);
             pos_puly.x = pos;
             pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
-            GameObject Spher = Instantiate(Sphere, pos_puly, Sphere.transform.rotation) as GameObject;
+            Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
             dead++;
             time = 0;
             start++;
@@ -153,7 +153,7 @@ public class cam_main_ : MonoBehaviour
         // Back key opens the quit dialog unless a popup is active, as signalled by mute.stay.
         if (Input.GetKeyDown(KeyCode.Escape) && !mute.stay)
         {
-            GameObject spher = Instantiate(quit, quit.transform.position, quit.transform.rotation) as GameObject;
+            Instantiate(quit, quit.transform.position, quit.transform.rotation);
         }
     }
 }

@@ -43,13 +43,13 @@ public class close : MonoBehaviour {
             if (options.main)
             {
                 options.opt = false;
-                GameObject a = Instantiate(load, load.transform.position, load.transform.rotation) as GameObject;
+                Instantiate(load, load.transform.position, load.transform.rotation);
                 loading.level = 0;
             }
             else
             {
                 options.opt = false;
-                GameObject a = Instantiate(load, load.transform.position, load.transform.rotation) as GameObject;
+                Instantiate(load, load.transform.position, load.transform.rotation);
                 loading.level = 1;
             }
         }

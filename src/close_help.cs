@@ -26,7 +26,7 @@ public class close_help : MonoBehaviour {
 	if(exit == false){
 	// Marks the tutorial as seen, then spawns the loading screen with level 0 as the target.
 	PlayerPrefs.SetInt("tutor",1);
-	GameObject t = Instantiate(load,load.transform.position,load.transform.rotation) as GameObject;
+	Instantiate(load,load.transform.position,load.transform.rotation);
 	loading.level = 0;}
 	transform.localScale = new Vector3(1,1,0);
 	}

@@ -35,7 +35,7 @@ public class close_score : MonoBehaviour {
         if (!mute.stay && exit == false)
         {
 
-            GameObject a = Instantiate(load, load.transform.position, load.transform.rotation) as GameObject;
+            Instantiate(load, load.transform.position, load.transform.rotation);
             loading.level = 1;
             // Bumps the static spawn count before the reload; cam.Start sets it back to 0.
             cam.dead++;

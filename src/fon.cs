@@ -28,7 +28,7 @@ public class fon : MonoBehaviour
 		
 		if(!PlayerPrefs.HasKey("fon")){
 			// Objects are spawned at z 1 from the prefab's x and y.
-			GameObject ball = Instantiate(fon_1,new Vector3(fon_1.transform.position.x,fon_1.transform.position.y,1),fon_1.transform.rotation)as GameObject;
+			Instantiate(fon_1,new Vector3(fon_1.transform.position.x,fon_1.transform.position.y,1),fon_1.transform.rotation);
 			a=1;
 			PlayerPrefs.SetInt("fon",1);
 		}
@@ -37,31 +37,31 @@ public class fon : MonoBehaviour
 		// changes; values outside 1 to 7 spawn nothing and retry every frame.
 		if(a != PlayerPrefs.GetInt("fon",0)){
 			if(PlayerPrefs.GetInt("fon",0) == 1){
-				GameObject ball = Instantiate(fon_1,new Vector3(fon_1.transform.position.x,fon_1.transform.position.y,1),fon_1.transform.rotation)as GameObject;
+				Instantiate(fon_1,new Vector3(fon_1.transform.position.x,fon_1.transform.position.y,1),fon_1.transform.rotation);
 				a = 1;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 2){
-				GameObject ball = Instantiate(fon_2,new Vector3(fon_2.transform.position.x,fon_2.transform.position.y,1),fon_2.transform.rotation)as GameObject;
+				Instantiate(fon_2,new Vector3(fon_2.transform.position.x,fon_2.transform.position.y,1),fon_2.transform.rotation);
 				a = 2;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 3){
-				GameObject ball = Instantiate(fon_3,new Vector3(fon_3.transform.position.x,fon_3.transform.position.y,1),fon_3.transform.rotation)as GameObject;
+				Instantiate(fon_3,new Vector3(fon_3.transform.position.x,fon_3.transform.position.y,1),fon_3.transform.rotation);
 				a = 3;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 4){
-				GameObject ball = Instantiate(fon_4,new Vector3(fon_4.transform.position.x,fon_4.transform.position.y,1),fon_4.transform.rotation)as GameObject;
+				Instantiate(fon_4,new Vector3(fon_4.transform.position.x,fon_4.transform.position.y,1),fon_4.transform.rotation);
 				a = 4;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 5){
-				GameObject ball = Instantiate(fon_5,new Vector3(fon_5.transform.position.x,fon_5.transform.position.y,1),fon_5.transform.rotation)as GameObject;
+				Instantiate(fon_5,new Vector3(fon_5.transform.position.x,fon_5.transform.position.y,1),fon_5.transform.rotation);
 				a = 5;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 6){
-				GameObject ball = Instantiate(fon_6,new Vector3(fon_6.transform.position.x,fon_6.transform.position.y,1),fon_6.transform.rotation)as GameObject;
+				Instantiate(fon_6,new Vector3(fon_6.transform.position.x,fon_6.transform.position.y,1),fon_6.transform.rotation);
 				a = 6;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 7){
-				GameObject ball = Instantiate(fon_7,new Vector3(fon_7.transform.position.x,fon_7.transform.position.y,1),fon_7.transform.rotation)as GameObject;
+				Instantiate(fon_7,new Vector3(fon_7.transform.position.x,fon_7.transform.position.y,1),fon_7.transform.rotation);
 				a = 7;
 			}
 			

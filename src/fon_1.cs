@@ -63,7 +63,7 @@ public class fon_1 : MonoBehaviour {
 		// Spawns a yes_ marker here while this card is the saved choice and yes.yes_ is false;
 		// nothing shown sets yes.yes_ back to true.
 		if(PlayerPrefs.GetInt("fon",0) == 1 && yes.yes_ == false){
-			GameObject _yes = Instantiate(yes_, transform.position, transform.rotation)as GameObject;			
+			Instantiate(yes_, transform.position, transform.rotation);			
 		}		
 		
 		if(cube_fon.yes == true){

@@ -53,7 +53,7 @@ public class fon_2 : MonoBehaviour {
 	
 	void Update () {
 		if(PlayerPrefs.GetInt("fon",0) == 2 && yes.yes_ == false){
-			GameObject _yes = Instantiate(yes_, transform.position, transform.rotation)as GameObject;			
+			Instantiate(yes_, transform.position, transform.rotation);			
 		}	
 		
 		if(cube_fon.yes == true){

@@ -63,7 +63,7 @@ public class fon_4 : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("fon", 0) == 4 && !yes.yes_)
 		{
-			GameObject gameObject = Instantiate(yes_, transform.position, transform.rotation) as GameObject;
+			Instantiate(yes_, transform.position, transform.rotation);
 		}
 		if (cube_fon.yes)
 		{
@@ -169,12 +169,12 @@ public class fon_4 : MonoBehaviour
 					money_ = PlayerPrefs.GetInt("money", 0);
 					if (money_ >= 500)
 					{
-						GameObject gameObject = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+						Instantiate(sure, sure.transform.position, sure.transform.rotation);
 						down = true;
 					}
 					else
 					{
-						GameObject gameObject = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+						Instantiate(cry, cry.transform.position, cry.transform.rotation);
 					}
 				}
 			}

@@ -50,7 +50,7 @@ public class fon_6 : MonoBehaviour
 		// exists yet.
 		if (PlayerPrefs.GetInt("fon", 0) == 6 && !yes.yes_)
 		{
-			GameObject yes = Instantiate(yes_, transform.position, transform.rotation) as GameObject;
+			Instantiate(yes_, transform.position, transform.rotation);
 
 		}
 		if (cube_fon.yes)
@@ -169,12 +169,12 @@ public class fon_6 : MonoBehaviour
 					money_ = PlayerPrefs.GetInt("money", 0);
 					if (money_ >= 500)
 					{
-						GameObject sure_obj = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+						Instantiate(sure, sure.transform.position, sure.transform.rotation);
 						down = true;
 					}
 					else
 					{
-						GameObject cry_obj = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+						Instantiate(cry, cry.transform.position, cry.transform.rotation);
 
 					}
 				}

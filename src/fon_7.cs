@@ -52,7 +52,7 @@ public class fon_7 : MonoBehaviour {
 	private void Update () {
 	// The outline is only spawned while no other outline exists. yes.yes_ stays true for as long
 	// as an outline lives, which prevents one instance per frame.
-	if(PlayerPrefs.GetInt("fon",0) == 7 && !yes.yes_){GameObject t = Instantiate(yes_,transform.position,transform.rotation) as GameObject;}//создание зелёной обводки
+	if(PlayerPrefs.GetInt("fon",0) == 7 && !yes.yes_){Instantiate(yes_,transform.position,transform.rotation);}//создание зелёной обводки
 	if(cube_fon.yes){//здесь происходит перемещение кубика
 	speed_2 = 0.01f;
 	// Until a drag is confirmed, the start point is re-captured every frame, so small movements of
@@ -112,7 +112,7 @@ public class fon_7 : MonoBehaviour {
 		if(dopysk == false && fon_1.a == 0){//если куплено, то изменяем фон, если нет, то просим купить фон
 			// The confirm dialog needs at least 500 coins. With fewer coins the cry window opens
 			// instead and nothing is bought.
-			if(PlayerPrefs.GetInt("fon_7",0) == 1){ PlayerPrefs.SetInt("fon",7); } else { money_ = PlayerPrefs.GetInt("money",0);if(money_ >= 500){ GameObject t = Instantiate(sure,sure.transform.position,sure.transform.rotation) as GameObject; down = true; } else { GameObject t = Instantiate(cry,cry.transform.position,cry.transform.rotation) as GameObject; } }
+			if(PlayerPrefs.GetInt("fon_7",0) == 1){ PlayerPrefs.SetInt("fon",7); } else { money_ = PlayerPrefs.GetInt("money",0);if(money_ >= 500){ Instantiate(sure,sure.transform.position,sure.transform.rotation); down = true; } else { Instantiate(cry,cry.transform.position,cry.transform.rotation); } }
 		}	//создаём окошки, когда надо изменить фон, здесь down обозначает, что если сейчас поменяем фон, то мы смогли купить фон или нет, если сможем, то куб будет обратно катиться
 	}
 	// Restores the size that was shrunk by pressing, whether or not the click did anything.

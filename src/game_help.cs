@@ -39,12 +39,12 @@ Vector2 tyda;
 		if(col.collider.GetComponent<Renderer>().material.color == GetComponent<Renderer>().material.color){
 			// Matching colour adds one point. The +2 popup is drawn below the bomb when the bomb
 			// is near the top, at y 4.5 or higher, so it stays on screen.
-			score.score_1+=1; if(transform.position.y < 4.5f){GameObject t = Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y + 0.5f),plus_dva.transform.rotation) as GameObject;}else
-			{GameObject t = Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y - 0.5f),plus_dva.transform.rotation) as GameObject;}
+			score.score_1+=1; if(transform.position.y < 4.5f){Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y + 0.5f),plus_dva.transform.rotation);}else
+			{Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y - 0.5f),plus_dva.transform.rotation);}
 			GameObject a = Instantiate (s, s.transform.position, s.transform.rotation) as GameObject; a.GetComponent<Renderer>().material.color = new Color(1,0.82f,0);
 			
 			game_help_line.t = false; line_.go_2 = true;
-		} else {GameObject t = Instantiate(game_over,game_over.transform.position,game_over.transform.rotation) as GameObject;}
+		} else {Instantiate(game_over,game_over.transform.position,game_over.transform.rotation);}
 		Destroy(gameObject);
 	}
 }

@@ -37,12 +37,12 @@ public static bool stay;//если касаются бомба или кубик
 	
 	// Only a same-colour box reacts here. A mismatch does nothing.
 	if(col.gameObject.tag == "box" && col.collider.GetComponent<Renderer>().material.color == GetComponent<Renderer>().material.color){
-			if(transform.position.y < 4.5f){GameObject t = Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y + 0.5f),plus_dva.transform.rotation) as GameObject;}else
-			{GameObject t = Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y - 0.5f),plus_dva.transform.rotation) as GameObject;}
+			if(transform.position.y < 4.5f){Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y + 0.5f),plus_dva.transform.rotation);}else
+			{Instantiate(plus_dva,new Vector2(transform.position.x,transform.position.y - 0.5f),plus_dva.transform.rotation);}
 			// The follow-up object is always placed at (2, -3) moving upward. Because y is -3 it
 			// counts as the first bomb on Start and keeps the short fuse.
 			GameObject c = Instantiate (s, s.transform.position, s.transform.rotation) as GameObject; c.transform.position = new Vector2(2,-3); c.GetComponent<Rigidbody2D>().velocity = new Vector2(0,1.7f);
-			GameObject a = Instantiate(b, b.transform.position, b.transform.rotation) as GameObject;
+			Instantiate(b, b.transform.position, b.transform.rotation);
 		Destroy(gameObject);
 	}
 }

@@ -18,7 +18,7 @@ public class game_over_help : MonoBehaviour {
             // Marks the tutorial as done before the loader is spawned.
             PlayerPrefs.SetInt("tutor", 1);
             a = true;
-            GameObject Game = Instantiate(load, load.transform.position, load.transform.rotation) as GameObject;
+            Instantiate(load, load.transform.position, load.transform.rotation);
             loading.level = 0;
         }
 	}

@@ -35,7 +35,7 @@ public class help_main_menu : MonoBehaviour {
         // reset the scale here.
         if (mute.stay == false && !exit && PlayerPrefs.HasKey("language"))
         {
-            GameObject Game = Instantiate(load, load.transform.position, load.transform.rotation) as GameObject;
+            Instantiate(load, load.transform.position, load.transform.rotation);
             loading.level = 4;
         }
         

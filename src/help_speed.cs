@@ -31,7 +31,7 @@ public class help_speed : MonoBehaviour {
         // Spawns the overlay only if the pointer stayed on the button and cry_.STOP is false.
         if (exit == false && cry_.STOP == false)
         {
-            GameObject casik_5 = Instantiate(help_, help_.transform.position, help_.transform.rotation) as GameObject;
+            Instantiate(help_, help_.transform.position, help_.transform.rotation);
         }
         transform.localScale = new Vector3(1f, 1f, 0f);
     }

@@ -45,7 +45,7 @@ public class main_ : MonoBehaviour {
         // restores the scale.
         if (!mute.stay && !exit)
         {
-            GameObject pause_image = Instantiate(load, load.transform.position, load.transform.rotation) as GameObject;
+            Instantiate(load, load.transform.position, load.transform.rotation);
             // This is set after instantiating the overlay, which reads it only when it finishes
             // growing.
             loading.level = 0;

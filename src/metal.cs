@@ -53,7 +53,7 @@ public class metal : MonoBehaviour
 		GetComponent<Renderer>().material.color = new Color(a, b, c);
 		// Marker spawns each frame while style 2 is saved and no marker has set sphere_yes.yes_.
 		if (PlayerPrefs.GetInt ("Sphere", 0) == 2 && sphere_yes.yes_ == false) {
-			GameObject Yes = Instantiate (yes_, transform.position, transform.rotation) as GameObject;
+			Instantiate (yes_, transform.position, transform.rotation);
 		}
     }
 

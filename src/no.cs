@@ -45,7 +45,7 @@ bool exit;//выход
 	// The preview appears once per hold, only after a short still hold. bilo prevents a clone
 	// being made every frame.
 	if(dopysk == false && time_go > 0.15f && bilo == false){		
-		GameObject t = Instantiate(fon_see,fon_see.transform.position,fon_see.transform.rotation) as GameObject;
+		Instantiate(fon_see,fon_see.transform.position,fon_see.transform.rotation);
 		// Each preview is found by its clone name fon_a(Clone). Sorting order -1 puts it behind
 		// the game.
 		if(a == 1){GameObject.Find("fon_1(Clone)").GetComponent<SpriteRenderer>().sortingOrder = -1;}else 

@@ -41,7 +41,7 @@ public class normal : MonoBehaviour {
 		// marker while one exists.
 		if(PlayerPrefs.GetInt("Sphere",0) == 3&&!sphere_yes.yes_)
 		{
-			GameObject a = Instantiate(yes_, transform.position, transform.rotation) as GameObject;
+			Instantiate(yes_, transform.position, transform.rotation);
 		}
 	}
 	void OnMouseDown(){

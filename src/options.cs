@@ -33,7 +33,7 @@ public class options : MonoBehaviour {
             opt = true;
             // Opened from the main menu (level 0) close goes back there, otherwise to the game.
             main = Application.loadedLevel == 0;
-            GameObject Game = Instantiate(load, load.transform.position, load.transform.rotation) as GameObject;
+            Instantiate(load, load.transform.position, load.transform.rotation);
             loading.level = 2;
         }
         transform.localScale = new Vector3(1f, 1f, 0f);

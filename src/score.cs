@@ -76,7 +76,7 @@ public class score : MonoBehaviour {
 
         if (score_1 == 0)
         {
-            GameObject number_00 = Instantiate(number_0, pos, number_0.transform.rotation) as GameObject;
+            Instantiate(number_0, pos, number_0.transform.rotation);
 
         }
 
@@ -90,43 +90,43 @@ public class score : MonoBehaviour {
 
             if (a == 0)
             {
-                GameObject number_00 = Instantiate(number_0, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_0, pos, number_0.transform.rotation);
             }
             else if (a == 1)
             {
-                GameObject number_11 = Instantiate(number_1, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_1, pos, number_0.transform.rotation);
             }
             else if (a == 2)
             {
-                GameObject number_22 = Instantiate(number_2, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_2, pos, number_0.transform.rotation);
             }
             else if (a == 3)
             {
-                GameObject number_33 = Instantiate(number_3, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_3, pos, number_0.transform.rotation);
             }
             else if (a == 4)
             {
-                GameObject number_44 = Instantiate(number_4, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_4, pos, number_0.transform.rotation);
             }
             else if (a == 5)
             {
-                GameObject number_55 = Instantiate(number_5, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_5, pos, number_0.transform.rotation);
             }
             else if (a == 6)
             {
-                GameObject number_66 = Instantiate(number_6, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_6, pos, number_0.transform.rotation);
             }
             else if (a == 7)
             {
-                GameObject number_77 = Instantiate(number_7, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_7, pos, number_0.transform.rotation);
             }
             else if (a == 8)
             {
-                GameObject number_88 = Instantiate(number_8, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_8, pos, number_0.transform.rotation);
             }
             else if (a == 9)
             {
-                GameObject number_99 = Instantiate(number_9, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_9, pos, number_0.transform.rotation);
             }
 
 
@@ -172,7 +172,7 @@ public class score : MonoBehaviour {
 
         if (score_ == 0)
         {
-            GameObject number_00 = Instantiate(number_0, pos, number_0.transform.rotation) as GameObject;
+            Instantiate(number_0, pos, number_0.transform.rotation);
         }
 
 
@@ -183,43 +183,43 @@ public class score : MonoBehaviour {
 
             if (a == 0)
             {
-                GameObject number_00 = Instantiate(number_0, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_0, pos, number_0.transform.rotation);
             }
             else if (a == 1)
             {
-                GameObject number_11 = Instantiate(number_1, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_1, pos, number_0.transform.rotation);
             }
             else if (a == 2)
             {
-                GameObject number_22 = Instantiate(number_2, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_2, pos, number_0.transform.rotation);
             }
             else if (a == 3)
             {
-                GameObject number_33 = Instantiate(number_3, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_3, pos, number_0.transform.rotation);
             }
             else if (a == 4)
             {
-                GameObject number_44 = Instantiate(number_4, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_4, pos, number_0.transform.rotation);
             }
             else if (a == 5)
             {
-                GameObject number_55 = Instantiate(number_5, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_5, pos, number_0.transform.rotation);
             }
             else if (a == 6)
             {
-                GameObject number_66 = Instantiate(number_6, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_6, pos, number_0.transform.rotation);
             }
             else if (a == 7)
             {
-                GameObject number_77 = Instantiate(number_7, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_7, pos, number_0.transform.rotation);
             }
             else if (a == 8)
             {
-                GameObject number_88 = Instantiate(number_8, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_8, pos, number_0.transform.rotation);
             }
             else if (a == 9)
             {
-                GameObject number_99 = Instantiate(number_9, pos, number_0.transform.rotation) as GameObject;
+                Instantiate(number_9, pos, number_0.transform.rotation);
             }
            
             score_ = score_ / 10;

@@ -257,10 +257,10 @@ public class sharici : MonoBehaviour
 
 				// Popup is placed half a unit inward so it stays on screen near the top.
 				if (transform.position.y < 4.5f) {
-					GameObject plus_1 = Instantiate (plus_dva, new Vector2 (transform.position.x, transform.position.y + 0.5f), plus_dva.transform.rotation) as GameObject;
+					Instantiate (plus_dva, new Vector2 (transform.position.x, transform.position.y + 0.5f), plus_dva.transform.rotation);
 				}
 				else{
-					GameObject plus_1 = Instantiate (plus_dva, new Vector2 (transform.position.x, transform.position.y - 0.5f), plus_dva.transform.rotation) as GameObject;
+					Instantiate (plus_dva, new Vector2 (transform.position.x, transform.position.y - 0.5f), plus_dva.transform.rotation);
 				}
 
 				if (score_ < score.score_1) {
@@ -271,7 +271,7 @@ public class sharici : MonoBehaviour
 
 			} else {
 
-				GameObject load_game = Instantiate (load, load.transform.position, load.transform.rotation) as GameObject;
+				Instantiate (load, load.transform.position, load.transform.rotation);
 
 				loading.level = 1;
 

@@ -69,37 +69,37 @@ public class sharici_pause_ : MonoBehaviour {
 		if(!exit&&!cry_.STOP){
 			money = PlayerPrefs.GetInt("money",0);
 			if(money >= 250&&talants.sharici_pause == 0){
-				GameObject a = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				down = true;
 			}
 			else if(money < 250&&talants.sharici_pause == 0){
-				GameObject a = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			}
 			else if(money >= 500&&talants.sharici_pause == 1){
-				GameObject a = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				down = true;
 			}
 			else if(money <500&&talants.sharici_pause == 1){
-				GameObject a = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			}
 			else if(money >= 750&&talants.sharici_pause == 2){
-				GameObject a = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				down = true;
 			}
 			else if(money <750&&talants.sharici_pause == 2){
-				GameObject a = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			}
 
 			else if(money >= 1000&&talants.sharici_pause == 3){
-				GameObject a = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				down = true;
 			}
 			else if(money <999&&talants.sharici_pause == 3){
-				GameObject a = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			}
 
 			else if(money == 999&&talants.sharici_pause == 3){
-				GameObject a = Instantiate(funny, funny.transform.position, funny.transform.rotation) as GameObject;
+				Instantiate(funny, funny.transform.position, funny.transform.rotation);
 			}
 		}
 		transform.localScale = new Vector3(1f, 1f, 0f);

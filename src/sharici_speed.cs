@@ -66,28 +66,28 @@ public class sharici_speed : MonoBehaviour {
 			// balance, not a stale field.
 			money = PlayerPrefs.GetInt( "money" , 0 );
 			if (money >= 250 && talants.sharici_speed == 0) {
-				GameObject g = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				// Arms the confirm; the purchase happens in Update only after the prompt answers.
 				down = true;  
 			} else if(money < 250 && talants.sharici_speed == 0) {
-				GameObject g = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			}else if(money >= 500 && talants.sharici_speed == 1) {
-				GameObject g = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				down = true;
 			} else if(money < 500 && talants.sharici_speed == 1) {
-				GameObject g = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			}else if(money >= 750 && talants.sharici_speed == 2) {
-				GameObject g = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				down = true;
 			} else if(money < 750 && talants.sharici_speed == 2) {
-				GameObject g = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			}else if(money >= 1000 && talants.sharici_speed == 3) {
-				GameObject g = Instantiate(sure, sure.transform.position, sure.transform.rotation) as GameObject;
+				Instantiate(sure, sure.transform.position, sure.transform.rotation);
 				down = true;
 			} else if( money < 999 && talants.sharici_speed == 3) {
-				GameObject g = Instantiate(cry, cry.transform.position, cry.transform.rotation) as GameObject;
+				Instantiate(cry, cry.transform.position, cry.transform.rotation);
 			} else if( money == 999 && talants.sharici_speed == 3) {
-				GameObject g = Instantiate(funny, funny.transform.position, funny.transform.rotation) as GameObject;
+				Instantiate(funny, funny.transform.position, funny.transform.rotation);
 			}
 		}
 		transform.localScale = new Vector3(1, 1, 0);

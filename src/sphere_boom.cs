@@ -253,10 +253,10 @@ public class sphere_boom : MonoBehaviour {
 			score_ = PlayerPrefs.GetInt("hight",0);
 			// The "+2" popup goes below the ball near the top edge so it stays on screen.
 			if(transform.position.y < 4.5f){
-				GameObject a = Instantiate(plus_dva, new Vector2(transform.position.x, transform.position.y + 0.5f), plus_dva.transform.rotation) as GameObject;
+				Instantiate(plus_dva, new Vector2(transform.position.x, transform.position.y + 0.5f), plus_dva.transform.rotation);
 			}
 			else{
-				GameObject a = Instantiate(plus_dva, new Vector2(transform.position.x, transform.position.y - 0.5f), plus_dva.transform.rotation) as GameObject;
+				Instantiate(plus_dva, new Vector2(transform.position.x, transform.position.y - 0.5f), plus_dva.transform.rotation);
 			}
 			if(score_ < score.score_1)
 				PlayerPrefs.SetInt("hight",score.score_1);
