@@ -26,10 +26,10 @@ public class cam : MonoBehaviour
     private int score_shans = 0;
     private float time_scale = 15;
     /// <summary>
-    /// Static so other scripts can bump it; counts balls spawned this round, and 0 means the first
-    /// ball has not appeared yet.
+    /// Static so other scripts can bump it; counts the balls in play this round (a scored ball
+    /// takes itself off), and 0 means none is in play yet.
     /// </summary>
-    public static int dead = 0;
+    public static int balls = 0;
     private int score_number = 0;
     public GameObject number_0;
     public GameObject number_1;
@@ -73,7 +73,7 @@ public class cam : MonoBehaviour
         score_time = 0;
         // Reset here because the field is static and would otherwise keep the count from the
         // previous round.
-        dead = 0;
+        balls = 0;
         if (PlayerPrefs.GetInt("voise_no_yes", 0) != 0)
         {
             Camera.main.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("voice", 0);
@@ -139,7 +139,7 @@ public class cam : MonoBehaviour
         }
         // Right after the second ball the interval is held at no less than 10, giving a gentler
         // start when it had already shrunk.
-        if(time_scale<8 && dead == 2)
+        if(time_scale<8 && balls == 2)
         {
             time_scale = 10f;
         }
@@ -156,7 +156,7 @@ public class cam : MonoBehaviour
         {
             // No bombs before the first ball exists or within half a second of the last ball
             // spawn.
-            if (score.score_1 >= 20 && time > 1f && dead != 0)
+            if (score.score_1 >= 20 && time > 1f && balls != 0)
             {
                 if (PlayerPrefs.GetInt("Sphere", 0) == 3)
                 {
@@ -352,12 +352,12 @@ public class cam : MonoBehaviour
             Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
             // Counting spawns lets the code above tell the very first ball apart and apply the
             // interval floor after the second.
-            dead += 1;
+            balls += 1;
             time = 0;
         }
         // Spawns the opening ball immediately once loading finishes, without waiting for the
         // timer.
-        if (dead == 0)
+        if (balls == 0)
         {
             if (loading.destroy_)
             {
@@ -373,7 +373,7 @@ public class cam : MonoBehaviour
                 pos_puly.x = pos;
                 pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                 Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
-                dead += 1;
+                balls += 1;
                 time = 0;
             }
         }

@@ -15,7 +15,7 @@ public class cam_main_ : MonoBehaviour
     Vector2 pos_puly;
     private int score_time = 0;
     public float time_scale = 15;
-    public static int dead = 0;
+    public static int balls = 0;
     Vector2 pos_;
     int start = 0;
     public GameObject load;
@@ -104,7 +104,7 @@ public class cam_main_ : MonoBehaviour
         }
         time_scale = 15f;
         score_time = 0;
-        dead = 0;
+        balls = 0;
     }
     void Update()
     {
@@ -127,7 +127,7 @@ public class cam_main_ : MonoBehaviour
                 pos_puly.x = pos;
                 pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
                 Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
-                dead++;
+                balls++;
                 time = 0;
             }
         }
@@ -146,7 +146,7 @@ public class cam_main_ : MonoBehaviour
             pos_puly.x = pos;
             pos_puly = Camera.main.ScreenToWorldPoint(pos_puly);
             Instantiate(Sphere, pos_puly, Sphere.transform.rotation);
-            dead++;
+            balls++;
             time = 0;
             start++;
         }

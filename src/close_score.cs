@@ -38,7 +38,7 @@ public class close_score : MonoBehaviour {
             Instantiate(load, load.transform.position, load.transform.rotation);
             loading.level = 1;
             // Bumps the static spawn count before the reload; cam.Start sets it back to 0.
-            cam.dead++;
+            cam.balls++;
         }
         transform.localScale = new Vector3(1f, 1f, 0);
     }

@@ -92,9 +92,9 @@ public class game_help_line : MonoBehaviour
         }
 
      
-        // && binds tighter than ||, so this is time > 1.2 OR (del_line is 1 and cam.dead is 0 and
+        // && binds tighter than ||, so this is time > 1.2 OR (del_line is 1 and cam.balls is 0 and
         // not down). Time grows at twice real speed, so 1.2 is about 0.6 s of fading.
-        if (time > 1.2f||(del_line==1&&cam.dead==0)&&!down)
+        if (time > 1.2f||(del_line==1&&cam.balls==0)&&!down)
         {
             
             color_a = 1;
@@ -103,7 +103,7 @@ public class game_help_line : MonoBehaviour
             poinsOfLine.Clear();
             collider.enabled = false;
             time = 0;
-            del_line = cam.dead;
+            del_line = cam.balls;
         }
 
 

@@ -50,9 +50,9 @@ public class line_renderer : MonoBehaviour
     }
     void Update()
     {
-        if (cam.dead != 0)
+        if (cam.balls != 0)
         {
-            del_line = cam.dead;
+            del_line = cam.balls;
         }
         if (score_dlin < score.score_1 - 1 && dlina_max > 0.6f)
         {
@@ -103,9 +103,9 @@ public class line_renderer : MonoBehaviour
             color_a -= color_a / 1.2f / 40f;
 
         }
-        // && binds tighter than ||, so the `!down` check applies only to the dead-state test, not
+        // && binds tighter than ||, so the `!down` check applies only to the ball-count test, not
         // to the time limit.
-        if (time > 1.2f || (del_line == 1 && cam.dead == 0) && !down)
+        if (time > 1.2f || (del_line == 1 && cam.balls == 0) && !down)
         {
             color_a = 1f;
             yes = false;
@@ -113,7 +113,7 @@ public class line_renderer : MonoBehaviour
             poinsOfLine.Clear();
             collider.enabled = false;
             time = 0f;
-            del_line = cam.dead;
+            del_line = cam.balls;
         }
         if (isMousePressed)
         {

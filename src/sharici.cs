@@ -275,14 +275,14 @@ public class sharici : MonoBehaviour
 
 				loading.level = 1;
 
-				cam.dead++;
+				cam.balls++;
 
 				// Near-zero time scale freezes play while the loading object runs.
 				Time.timeScale = 0.001f;
 			}
 
 			// Runs for both outcomes; on a miss it cancels the increment above.
-			cam.dead--;
+			cam.balls--;
 
 			Destroy (gameObject);
 

@@ -181,11 +181,11 @@ public class sharici_main : MonoBehaviour
 
 		// Above 30 balls every ball destroys itself and decrements, so the count falls while this
 		// frame runs.
-		if (cam_main_.dead > 30) {
+		if (cam_main_.balls > 30) {
 
 			Destroy (gameObject);
 
-			cam_main_.dead--;
+			cam_main_.balls--;
 
 		} 
     }

@@ -34,8 +34,8 @@ public class MenuTests
         Play.Do("wait 3.5");
         Assert.Equal(8, Play.All("Sphere_1(Clone)").Length);
         Play.Do("wait 30");
-        Assert.InRange(cam_main_.dead, 29, 30);
-        Assert.Equal(cam_main_.dead, Play.All("Sphere_1(Clone)").Length);
+        Assert.InRange(cam_main_.balls, 29, 30);
+        Assert.Equal(cam_main_.balls, Play.All("Sphere_1(Clone)").Length);
     }
 
     [Fact]
