@@ -22,9 +22,9 @@ public class cube_fon : MonoBehaviour {
 	
 	void OnMouseDown () {
 		if(cry_.STOP == false){
-			// A press only starts a swipe once fon_1.a is 0, that is, after the cards have settled
+			// A press only starts a swipe once fon_1.swipe is 0, that is, after the cards have settled
 			// on a slot.
-			if(fon_1.a == 0){
+			if(fon_1.swipe == 0){
 				pos_mouse = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				yes = true;  
 			}

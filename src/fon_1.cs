@@ -22,7 +22,7 @@ public class fon_1 : MonoBehaviour {
 	/// Shared swipe state read by fon_2: 1 while dragging or gliding after release, 2 while
 	/// snapping, 0 once resting exactly on a slot.
 	/// </summary>
-	public static int a;
+	public static int swipe;
 	bool exit = false;
 	
 	float speed = 0.01f;
@@ -90,7 +90,7 @@ public class fon_1 : MonoBehaviour {
 				
 				
 				
-				a = 1;
+				swipe = 1;
 				dopysk = true;
 				
 				if(speed < 0.1f){
@@ -115,16 +115,16 @@ public class fon_1 : MonoBehaviour {
 			
 			// After release the card keeps gliding towards where the drag ended until within 0.1
 			// units, then hands over to slot snapping.
-			if(a==1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint (new Vector2 ( Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x ) >0.1f ){
+			if(swipe==1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint (new Vector2 ( Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x ) >0.1f ){
 				transform.position = Vector2.MoveTowards (transform.position, new Vector2(Camera.main.ScreenToWorldPoint (new Vector2 ( Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x , transform.position.y), 0.1f);
 			}
 			else{
-				a=2;
+				swipe=2;
 				
-				// Exact float equality, so a is 0 only when MoveTowards has landed precisely on a
+				// Exact float equality, so swipe is 0 only when MoveTowards has landed precisely on a
 				// slot x; until then taps are ignored.
 				if(transform.position.x == Camera.main.ScreenToWorldPoint(new Vector2(screenW * -11.5f/10 , 0 )).x || transform.position.x == Camera.main.ScreenToWorldPoint(new Vector2(screenW * 1.7f/10 , 0 )).x || transform.position.x == Camera.main.ScreenToWorldPoint(new Vector2(screenW * -8.2f/10 , 0 )).x || transform.position.x == Camera.main.ScreenToWorldPoint(new Vector2(screenW * -4.9f/10 , 0 )).x || transform.position.x == Camera.main.ScreenToWorldPoint(new Vector2(screenW * -1.6f/10 , 0 )).x  ){
-					a = 0;
+					swipe = 0;
 				}
 				
 				// Slots are 3.3 screen widths apart, from -115% to 17%; each branch pulls the card
@@ -172,7 +172,7 @@ public class fon_1 : MonoBehaviour {
 		if(exit == false){
 					// A tap counts as picking this background only if no drag began and the cards
 					// are resting on a slot.
-					if(dopysk == false && a == 0){
+					if(dopysk == false && swipe == 0){
 					
 					PlayerPrefs.SetInt("fon",1);
 					}

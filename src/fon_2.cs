@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Second card; movement depends on fon_1.a, so the two cards stay in step only while fon_1 exists.
+/// Second card; movement depends on fon_1.swipe, so the two cards stay in step only while fon_1 exists.
 /// </summary>
 public class fon_2 : MonoBehaviour {
 	
@@ -96,8 +96,8 @@ public class fon_2 : MonoBehaviour {
 			speed = 0.01f;
 			progress = 1.01f;
 			
-			// Glide after release is gated on fon_1.a, not on a flag of this card's own.
-			if(fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint (new Vector2 ( Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x ) >0.1f ){
+			// Glide after release is gated on fon_1.swipe, not on a flag of this card's own.
+			if(fon_1.swipe == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint (new Vector2 ( Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x ) >0.1f ){
 				transform.position = Vector2.MoveTowards (transform.position, new Vector2(Camera.main.ScreenToWorldPoint (new Vector2 ( Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x , transform.position.y), 0.1f);
 			}
 			else{
@@ -156,7 +156,7 @@ public class fon_2 : MonoBehaviour {
 	void OnMouseUp () {
 		if(cry_.STOP == false){
 		if(exit == false){
-			if(dopysk == false && fon_1.a == 0){
+			if(dopysk == false && fon_1.swipe == 0){
 				
 				PlayerPrefs.SetInt("fon",2);
 			}

@@ -106,9 +106,9 @@ public class fon_3 : MonoBehaviour
 			dopysk = false;
 			speed = 0.01f;
 			progress = 1.01f;
-			// With fon_1.a == 1 the tile glides at 0.1 per frame to where the release point puts
+			// With fon_1.swipe == 1 the tile glides at 0.1 per frame to where the release point puts
 			// it, and only starts snapping once it is within 0.1 units.
-			if (fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
+			if (fon_1.swipe == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
 			{
 				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), 0.1f);
 			}
@@ -170,7 +170,7 @@ public class fon_3 : MonoBehaviour
 	{
 		if (!cry_.STOP && !exit)
 		{
-			if (!dopysk && fon_1.a == 0)
+			if (!dopysk && fon_1.swipe == 0)
 			{
 				if (PlayerPrefs.GetInt("fon_3", 0) == 1)
 				{

@@ -97,9 +97,9 @@ public class fon_4 : MonoBehaviour
 			dopysk = false;
 			speed = 0.01f;
 			progress = 1.01f;
-			// While fon_1.a is 1, the tile first follows its release target and only snaps once it
+			// While fon_1.swipe is 1, the tile first follows its release target and only snaps once it
 			// is within 0.1 units of it.
-			if (fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
+			if (fon_1.swipe == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
 			{
 				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), 0.1f);
 			}
@@ -157,8 +157,8 @@ public class fon_4 : MonoBehaviour
 		if (!cry_.STOP && !exit)
 		{
 			// Selection or the purchase prompt happens only on a tap without a drag and while
-			// fon_1.a is 0.
-			if (!dopysk && fon_1.a == 0)
+			// fon_1.swipe is 0.
+			if (!dopysk && fon_1.swipe == 0)
 			{
 				if (PlayerPrefs.GetInt("fon_4", 0) == 1)
 				{

@@ -96,7 +96,7 @@ public class fon_5 : MonoBehaviour
 			dopysk = false;
 			speed = 0.01f;
 			progress = 1.01f;
-			if (fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
+			if (fon_1.swipe == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
 			{
 				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), 0.1f);
 			}
@@ -162,12 +162,12 @@ public class fon_5 : MonoBehaviour
 	}
 	private void OnMouseUp()
 	{
-		// A tap counts only when no drag occurred and fon_1.a is 0. Owned cards become the
+		// A tap counts only when no drag occurred and fon_1.swipe is 0. Owned cards become the
 		// selection. Otherwise a confirmation appears when at least 500 coins are held, or the
 		// other prompt appears when fewer are held.
 		if (!cry_.STOP && exit == false)
 		{
-			if (!dopysk && fon_1.a == 0)
+			if (!dopysk && fon_1.swipe == 0)
 			{
 				if (PlayerPrefs.GetInt("fon_5", 0) == 1)
 				{

@@ -89,9 +89,9 @@ public class fon_6 : MonoBehaviour
 			dopysk = false;
 			speed = 0.01f;
 			progress = 1.01f;
-			// With fon_1.a at 1, the card first glides at 0.1 per frame to the last dragged
+			// With fon_1.swipe at 1, the card first glides at 0.1 per frame to the last dragged
 			// position. Snapping starts once it is within 0.1 units.
-			if (fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
+			if (fon_1.swipe == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x) > 0.1f)
 			{
 				transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x + Camera.main.WorldToScreenPoint(pos_pos).x - Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x, 0f)).x, transform.position.y), 0.1f);
 			}
@@ -156,7 +156,7 @@ public class fon_6 : MonoBehaviour
 	{
 		if (!cry_.STOP && exit == false)
 		{
-			if (!dopysk && fon_1.a == 0)
+			if (!dopysk && fon_1.swipe == 0)
 			{
 				// Owned backgrounds are selected by writing 6 to "fon". Unowned ones reread the
 				// coin balance before offering the 500-coin purchase.

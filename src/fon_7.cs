@@ -74,8 +74,8 @@ public class fon_7 : MonoBehaviour {
 	if(!cube_fon.yes && !lift.lift_go){//если отпускаем лупу, то
 		dopysk = false; 
 		speed = 0.01f; progress = 1.01f;//возвращаем скорости на место
-		// While fon_1.a is 1, the button returns to its drag offset instead of snapping to a slot.
-		if(fon_1.a == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x+Camera.main.WorldToScreenPoint(pos_pos).x-Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x) > 0.1f){//если фон 1, то возвращение слегка другое
+		// While fon_1.swipe is 1, the button returns to its drag offset instead of snapping to a slot.
+		if(fon_1.swipe == 1 && Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x+Camera.main.WorldToScreenPoint(pos_pos).x-Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x) > 0.1f){//если фон 1, то возвращение слегка другое
 		transform.position = Vector2.MoveTowards(transform.position, new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.WorldToScreenPoint(pos_transform).x+Camera.main.WorldToScreenPoint(pos_pos).x-Camera.main.WorldToScreenPoint(cube_fon.pos_mouse).x,0)).x,transform.position.y), 0.1f);
 	} else
 		if(Mathf.Abs(transform.position.x - Camera.main.ScreenToWorldPoint(new Vector2((screenW*8.3f)/10f,0)).x) <= Camera.main.ScreenToWorldPoint(new Vector2((screenW*6.65f)/10f,0)).x || transform.position.x < Camera.main.ScreenToWorldPoint(new Vector2((screenW*8.3f)/10f,0)).x){
@@ -108,8 +108,8 @@ public class fon_7 : MonoBehaviour {
 
 	private void OnMouseUp(){
 	if(cry_.STOP == false && exit == false){	
-		// A click only counts if no drag happened and fon_1.a is 0.
-		if(dopysk == false && fon_1.a == 0){//если куплено, то изменяем фон, если нет, то просим купить фон
+		// A click only counts if no drag happened and fon_1.swipe is 0.
+		if(dopysk == false && fon_1.swipe == 0){//если куплено, то изменяем фон, если нет, то просим купить фон
 			// The confirm dialog needs at least 500 coins. With fewer coins the cry window opens
 			// instead and nothing is bought.
 			if(PlayerPrefs.GetInt("fon_7",0) == 1){ PlayerPrefs.SetInt("fon",7); } else { money_ = PlayerPrefs.GetInt("money",0);if(money_ >= 500){ Instantiate(sure,sure.transform.position,sure.transform.rotation); down = true; } else { Instantiate(cry,cry.transform.position,cry.transform.rotation); } }

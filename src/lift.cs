@@ -91,8 +91,8 @@ public class lift : MonoBehaviour {
     }
     void OnMouseDown()
     {
-        // A drag can start only while fon_1.a is 0.
-        if (fon_1.a == 0)
+        // A drag can start only while fon_1.swipe is 0.
+        if (fon_1.swipe == 0)
         {
             now = true;
             // Keeps the pointer's offset from the handle so it does not jump under the finger.
