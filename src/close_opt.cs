@@ -25,8 +25,8 @@ public class close_opt : MonoBehaviour {
     {
         if (exit == false)
         {
-            // The actual closing is done by whatever polls mute.a.
-            mute.a = true;
+            // The actual closing is done by whatever polls mute.closing.
+            mute.closing = true;
         }
         transform.localScale = new Vector3(1.25f, 1.25f, 0);
     }

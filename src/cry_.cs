@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Popup that grows in, blocks other buttons while shown, and shrinks away when a is set.
+/// Popup that grows in, blocks other buttons while shown, and shrinks away when closing is set.
 /// </summary>
 public class cry_ : MonoBehaviour {
     public static bool STOP;
-    public static bool a;
+    public static bool closing;
     // Use this for initialization
     void Start () {
-        a = false;
+        closing = false;
         // Set in Start so the buttons are blocked from the first frame the popup exists.
         STOP = true;
         mute.stay = true;
@@ -16,14 +16,14 @@ public class cry_ : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (a == false)
+        if (closing == false)
         {
             if (transform.localScale.x < 1f)
             {
                 transform.localScale += new Vector3(3f, 3f, 0) * Time.deltaTime;
             }
         }
-        if (a == true)
+        if (closing == true)
         {
             transform.localScale-=new Vector3(3f, 3f, 0) * Time.deltaTime;
             if (transform.localScale.x < 0.1f)

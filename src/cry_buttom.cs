@@ -24,7 +24,7 @@ public class cry_buttom : MonoBehaviour {
     {
         if (exit == false)
         {
-            cry_.a = true;
+            cry_.closing = true;
             // Clears the pressed state of these controls so none stays held after the popup
             // closes.
             sharici_pause_.down = false;

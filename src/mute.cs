@@ -2,23 +2,24 @@ using UnityEngine;
 
 /// <summary>
 /// Settings popup (language, music volume): grows in, blocks the buttons behind it while shown,
-/// and shrinks away once a is set. It runs on unscaled time, so it works while the game is paused.
+/// and shrinks away once closing is set. It runs on unscaled time, so it works while the game is
+/// paused.
 /// </summary>
 public class mute : MonoBehaviour {
     public static bool stay;
-    public static bool a;
+    public static bool closing;
     public static bool voice;
     public static float x;
     // Use this for initialization
     void Start () {
-        a = false;
+        closing = false;
         stay = true;
         x = transform.localScale.x;
     }
 
     // Update is called once per frame
     void Update () {
-        if (a == false)
+        if (closing == false)
         {
             // Kept set while shown, so an overlay that ends meanwhile does not unblock the buttons.
             stay = true;
@@ -33,7 +34,7 @@ public class mute : MonoBehaviour {
                 voice = true;
             }
         }
-        if (a == true)
+        if (closing == true)
         {
             voice = false;
             transform.localScale -= new Vector3(3f, 3f, 0) * Time.unscaledDeltaTime / 2;

@@ -29,11 +29,11 @@ public class opt_laung : MonoBehaviour {
         {
             if (a == 1)
             {
-                // Only the very first choice raises mute.a; later changes just overwrite the key.
+                // Only the very first choice raises mute.closing; later changes just overwrite the key.
                 if (!PlayerPrefs.HasKey("language"))
                 {
                     PlayerPrefs.SetInt("language", 1);
-                    mute.a = true;
+                    mute.closing = true;
                 }
                 PlayerPrefs.SetInt("language", 1);
 
@@ -44,7 +44,7 @@ public class opt_laung : MonoBehaviour {
                 if (!PlayerPrefs.HasKey("language"))
                 {
                     PlayerPrefs.SetInt("language", 2);
-                    mute.a = true;
+                    mute.closing = true;
                 }
                     PlayerPrefs.SetInt("language", 2);
             }

@@ -25,7 +25,7 @@ public class sure_obj : MonoBehaviour {
 	}
 	void OnMouseUp(){
 		if (!exit) {
-			cry_.a = true;
+			cry_.closing = true;
 			buy = true;
 		}
 		// Release and exit both restore the normal scale.
