@@ -19,7 +19,7 @@ public class cam : MonoBehaviour
     /// Digit count minus one for the score being drawn; Update resets it to -1 at the end of every
     /// frame so the counting loop starts fresh.
     /// </summary>
-    private int b = -1;
+    private int top_digit = -1;
     float pos;
     Vector2 pos_puly;
     private int score_time = 0;
@@ -41,7 +41,7 @@ public class cam : MonoBehaviour
     public GameObject number_7;
     public GameObject number_8;
     public GameObject number_9;
-    private int a= 0;
+    private int digit= 0;
     Vector2 pos_number;
     float time_boom;
     public GameObject boom;
@@ -66,7 +66,7 @@ public class cam : MonoBehaviour
     {
         screenW = Screen.width;
         screenH = Screen.height;
-        b = -1;
+        top_digit = -1;
         // Overrides the field default of 15: the first ball after the opening one waits until time
         // passes 30, about 15 seconds since time runs at double speed.
         time_scale = 30f;
@@ -382,22 +382,22 @@ public class cam : MonoBehaviour
         if (score_number != score.score_1)
         {
             int number = score.score_1;
-            // Counts digits: for score 345 the loop runs three times, leaving b at 2.
+            // Counts digits: for score 345 the loop runs three times, leaving top_digit at 2.
             while(number >= 1)
             {
-                b++;
+                top_digit++;
                 number /= 10;
             }
             // Only y comes from screen space; x is set directly in world units below.
             pos_number.y = Screen.height/2;
             pos_number = Camera.main.ScreenToWorldPoint(pos_number);
-            if (b > 0)
+            if (top_digit > 0)
             {
                 // For 345, the first (lowest) digit is placed at x 1.75 and each next one 1.5
                 // further left, at 0.25 and -1.25.
-                pos_number.x = b - 0.25f;
+                pos_number.x = top_digit - 0.25f;
             }
-            else if (b == 0)
+            else if (top_digit == 0)
             {
                 pos_number.x = 0;
             }
@@ -405,44 +405,44 @@ public class cam : MonoBehaviour
             // Draws digits from lowest to highest, right to left; a score of 0 draws nothing.
             while (number >= 1)
             {
-                a = number%10;
-                if (a == 0)
+                digit = number%10;
+                if (digit == 0)
                 {
                     Instantiate(number_0, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 1)
+                else if (digit == 1)
                 {
                     Instantiate(number_1, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 2)
+                else if (digit == 2)
                 {
                     Instantiate(number_2, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 3)
+                else if (digit == 3)
                 {
                     Instantiate(number_3, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 4)
+                else if (digit == 4)
                 {
                     Instantiate(number_4, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 5)
+                else if (digit == 5)
                 {
                     Instantiate(number_5, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 6)
+                else if (digit == 6)
                 {
                     Instantiate(number_6, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 7)
+                else if (digit == 7)
                 {
                     Instantiate(number_7, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 8)
+                else if (digit == 8)
                 {
                     Instantiate(number_8, pos_number, number_0.transform.rotation);
                 }
-                else if (a == 9)
+                else if (digit == 9)
                 {
                     Instantiate(number_9, pos_number, number_0.transform.rotation);
                 }
@@ -452,6 +452,6 @@ public class cam : MonoBehaviour
             }
             score_number++;
         }
-        b = -1;
+        top_digit = -1;
     }
 }

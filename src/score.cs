@@ -13,7 +13,7 @@ public class score : MonoBehaviour {
     int score_1_clone;
     int score_;
     int score_clone;
-    int a;
+    int digit;
 
 
     public GameObject number_0;
@@ -29,7 +29,7 @@ public class score : MonoBehaviour {
 
 
     Vector2 pos;
-    int b = -1;
+    int top_digit = -1;
     void Start () {
         // The digit loop below divides score_1 down to zero, so sc keeps the round's score for
         // other code to read.
@@ -50,15 +50,15 @@ public class score : MonoBehaviour {
         // drawn.
         score_1_clone = score_1;
 
-        // b ends as the digit count minus one. For 345 it is 2; for 0 it is set to 0 so a single
-        // digit is still centred.
+        // top_digit ends as the digit count minus one. For 345 it is 2; for 0 it is set to 0 so a
+        // single digit is still centred.
         if(score_1_clone == 0) {
-            b = 0;
+            top_digit = 0;
         }
 
         while(score_1_clone >= 1)
         {
-            b++;
+            top_digit++;
             score_1_clone = score_1_clone / 10;
         }
 
@@ -68,9 +68,9 @@ public class score : MonoBehaviour {
        
         pos = Camera.main.ScreenToWorldPoint(pos);
 
-        // Digits are 0.5 units apart, so starting the rightmost at b*0.25 centres the row on x =
-        // 0. For 345 the digits land at 0.5, 0 and -0.5.
-        pos.x = b * 0.25f;
+        // Digits are 0.5 units apart, so starting the rightmost at top_digit*0.25 centres the row on
+        // x = 0. For 345 the digits land at 0.5, 0 and -0.5.
+        pos.x = top_digit * 0.25f;
         
        
 
@@ -86,45 +86,45 @@ public class score : MonoBehaviour {
         while (score_1 >= 1)
         {
 
-            a = score_1 % 10;
+            digit = score_1 % 10;
 
-            if (a == 0)
+            if (digit == 0)
             {
                 Instantiate(number_0, pos, number_0.transform.rotation);
             }
-            else if (a == 1)
+            else if (digit == 1)
             {
                 Instantiate(number_1, pos, number_0.transform.rotation);
             }
-            else if (a == 2)
+            else if (digit == 2)
             {
                 Instantiate(number_2, pos, number_0.transform.rotation);
             }
-            else if (a == 3)
+            else if (digit == 3)
             {
                 Instantiate(number_3, pos, number_0.transform.rotation);
             }
-            else if (a == 4)
+            else if (digit == 4)
             {
                 Instantiate(number_4, pos, number_0.transform.rotation);
             }
-            else if (a == 5)
+            else if (digit == 5)
             {
                 Instantiate(number_5, pos, number_0.transform.rotation);
             }
-            else if (a == 6)
+            else if (digit == 6)
             {
                 Instantiate(number_6, pos, number_0.transform.rotation);
             }
-            else if (a == 7)
+            else if (digit == 7)
             {
                 Instantiate(number_7, pos, number_0.transform.rotation);
             }
-            else if (a == 8)
+            else if (digit == 8)
             {
                 Instantiate(number_8, pos, number_0.transform.rotation);
             }
-            else if (a == 9)
+            else if (digit == 9)
             {
                 Instantiate(number_9, pos, number_0.transform.rotation);
             }
@@ -139,8 +139,8 @@ public class score : MonoBehaviour {
         }
 
 
-        // b is reset so the best score's digit count starts fresh.
-        b = -1;
+        // top_digit is reset so the best score's digit count starts fresh.
+        top_digit = -1;
 
 
 
@@ -148,12 +148,12 @@ public class score : MonoBehaviour {
 
         if (score_clone == 0)
         {
-            b = 0;
+            top_digit = 0;
         }
 
         while (score_clone >= 1)
         {
-            b++;
+            top_digit++;
             score_clone = score_clone / 10;
         }
 
@@ -165,7 +165,7 @@ public class score : MonoBehaviour {
 
         pos = Camera.main.ScreenToWorldPoint(pos);
 
-        pos.x = b * 0.25f;
+        pos.x = top_digit * 0.25f;
 
 
 
@@ -179,45 +179,45 @@ public class score : MonoBehaviour {
         while (score_ >= 1)
         {
 
-            a = score_ % 10;
+            digit = score_ % 10;
 
-            if (a == 0)
+            if (digit == 0)
             {
                 Instantiate(number_0, pos, number_0.transform.rotation);
             }
-            else if (a == 1)
+            else if (digit == 1)
             {
                 Instantiate(number_1, pos, number_0.transform.rotation);
             }
-            else if (a == 2)
+            else if (digit == 2)
             {
                 Instantiate(number_2, pos, number_0.transform.rotation);
             }
-            else if (a == 3)
+            else if (digit == 3)
             {
                 Instantiate(number_3, pos, number_0.transform.rotation);
             }
-            else if (a == 4)
+            else if (digit == 4)
             {
                 Instantiate(number_4, pos, number_0.transform.rotation);
             }
-            else if (a == 5)
+            else if (digit == 5)
             {
                 Instantiate(number_5, pos, number_0.transform.rotation);
             }
-            else if (a == 6)
+            else if (digit == 6)
             {
                 Instantiate(number_6, pos, number_0.transform.rotation);
             }
-            else if (a == 7)
+            else if (digit == 7)
             {
                 Instantiate(number_7, pos, number_0.transform.rotation);
             }
-            else if (a == 8)
+            else if (digit == 8)
             {
                 Instantiate(number_8, pos, number_0.transform.rotation);
             }
-            else if (a == 9)
+            else if (digit == 9)
             {
                 Instantiate(number_9, pos, number_0.transform.rotation);
             }
