@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class delete_numb : MonoBehaviour {
 	
-	int a;
+	int paused;
 	
 	/// <summary>
 	/// Remembers that a pause happened, then destroys this object on the first frame time runs
@@ -10,10 +10,10 @@ public class delete_numb : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		if(Time.timeScale == 0){
-			a = 1;
+			paused = 1;
 		}
 		
-		if(Time.timeScale != 0 && a == 1){
+		if(Time.timeScale != 0 && paused == 1){
 			Destroy(gameObject);
 		}
 	}

@@ -16,7 +16,7 @@ public class fon : MonoBehaviour
 	
 	
 	
-	int a;
+	int shown;
 	
 	void Update()
 	{	
@@ -29,40 +29,40 @@ public class fon : MonoBehaviour
 		if(!PlayerPrefs.HasKey("fon")){
 			// Objects are spawned at z 1 from the prefab's x and y.
 			Instantiate(fon_1,new Vector3(fon_1.transform.position.x,fon_1.transform.position.y,1),fon_1.transform.rotation);
-			a=1;
+			shown=1;
 			PlayerPrefs.SetInt("fon",1);
 		}
 		
-		// a holds the background last spawned, so a new copy is made only when the saved fon value
-		// changes; values outside 1 to 7 spawn nothing and retry every frame.
-		if(a != PlayerPrefs.GetInt("fon",0)){
+		// shown holds the background last spawned, so a new copy is made only when the saved fon
+		// value changes; values outside 1 to 7 spawn nothing and retry every frame.
+		if(shown != PlayerPrefs.GetInt("fon",0)){
 			if(PlayerPrefs.GetInt("fon",0) == 1){
 				Instantiate(fon_1,new Vector3(fon_1.transform.position.x,fon_1.transform.position.y,1),fon_1.transform.rotation);
-				a = 1;
+				shown = 1;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 2){
 				Instantiate(fon_2,new Vector3(fon_2.transform.position.x,fon_2.transform.position.y,1),fon_2.transform.rotation);
-				a = 2;
+				shown = 2;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 3){
 				Instantiate(fon_3,new Vector3(fon_3.transform.position.x,fon_3.transform.position.y,1),fon_3.transform.rotation);
-				a = 3;
+				shown = 3;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 4){
 				Instantiate(fon_4,new Vector3(fon_4.transform.position.x,fon_4.transform.position.y,1),fon_4.transform.rotation);
-				a = 4;
+				shown = 4;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 5){
 				Instantiate(fon_5,new Vector3(fon_5.transform.position.x,fon_5.transform.position.y,1),fon_5.transform.rotation);
-				a = 5;
+				shown = 5;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 6){
 				Instantiate(fon_6,new Vector3(fon_6.transform.position.x,fon_6.transform.position.y,1),fon_6.transform.rotation);
-				a = 6;
+				shown = 6;
 			}
 			else if(PlayerPrefs.GetInt("fon",0) == 7){
 				Instantiate(fon_7,new Vector3(fon_7.transform.position.x,fon_7.transform.position.y,1),fon_7.transform.rotation);
-				a = 7;
+				shown = 7;
 			}
 			
 		}

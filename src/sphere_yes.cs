@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class sphere_yes : MonoBehaviour {
 	
-	int a;
+	int selected;
 
 	public static bool yes_;
 
@@ -14,11 +14,11 @@ public class sphere_yes : MonoBehaviour {
 
 	void Start () {
 		yes_ = true;
-		a = PlayerPrefs.GetInt("Sphere", 0);
+		selected = PlayerPrefs.GetInt("Sphere", 0);
 	}
 	
 	void Update () {
-		if(PlayerPrefs.GetInt("Sphere",0) != a){
+		if(PlayerPrefs.GetInt("Sphere",0) != selected){
 			yes_ = false;
 			Destroy (gameObject);
 		}
