@@ -24,7 +24,7 @@ public class cam : MonoBehaviour
     Vector2 pos_puly;
     private int score_time = 0;
     private int score_shans = 0;
-    private float time_scale = 15;
+    private float spawn_interval = 15;
     /// <summary>
     /// Static so other scripts can bump it; counts the balls in play this round (a scored ball
     /// takes itself off), and 0 means none is in play yet.
@@ -69,7 +69,7 @@ public class cam : MonoBehaviour
         top_digit = -1;
         // Overrides the field default of 15: the first ball after the opening one waits until time
         // passes 30, about 15 seconds since time runs at double speed.
-        time_scale = 30f;
+        spawn_interval = 30f;
         score_time = 0;
         // Reset here because the field is static and would otherwise keep the count from the
         // previous round.
@@ -132,16 +132,16 @@ public class cam : MonoBehaviour
         }
         // Each score point divides the interval by 1.02 until it drops to 4 or below; for example
         // 30 / 1.02^10 is about 24.6.
-        if (score_time < score.score_1 && time_scale>4f)
+        if (score_time < score.score_1 && spawn_interval>4f)
         {
-            time_scale /= 1.02f;
+            spawn_interval /= 1.02f;
             score_time = score.score_1;
         }
         // Right after the second ball the interval is held at no less than 10, giving a gentler
         // start when it had already shrunk.
-        if(time_scale<8 && balls == 2)
+        if(spawn_interval<8 && balls == 2)
         {
-            time_scale = 10f;
+            spawn_interval = 10f;
         }
         // A bomb roll happens every 2.5 seconds of real time once the score is over 20.
         if (time_boom > 5f && score.score_1 > 20)
@@ -258,8 +258,8 @@ public class cam : MonoBehaviour
                 kol_rand_shans = 0;
             }
         }
-        // Regular ball spawn; the interval shrinks with score through time_scale.
-        if (time > time_scale)
+        // Regular ball spawn; the interval shrinks with score.
+        if (time > spawn_interval)
         {
             if (PlayerPrefs.GetInt("Sphere", 0) == 3)
             {

@@ -19,7 +19,7 @@ public class game_help_line : MonoBehaviour
     private float dlina = 0f;
     private int score_dlin = 0;
     private float time = 0f;
-    private float time_gloadal = 0f;
+    private float time_global = 0f;
     static public bool t = false;
     private bool yes = false;
     private bool down = false;
@@ -32,7 +32,7 @@ public class game_help_line : MonoBehaviour
     void Start()
     {
         t = false;
-        time_gloadal = 0;
+        time_global = 0;
         dlina = 0;
         dlina_max = 1;
         score_dlin = 0;

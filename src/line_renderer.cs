@@ -16,7 +16,7 @@ public class line_renderer : MonoBehaviour
     float dlina_max = 1.5f;
     int score_dlin;
     float time;
-    float time_gloadal;
+    float time_global;
     int del_line = 1;
     bool yes, down;
     float color_a;
@@ -25,7 +25,7 @@ public class line_renderer : MonoBehaviour
     public Material gold;
     void Start()
     {
-        time_gloadal = 0;
+        time_global = 0;
         dlina = 0;
         dlina_max = 1.5f;
         score_dlin = 0;
@@ -69,7 +69,7 @@ public class line_renderer : MonoBehaviour
             GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, color_a);
             yes = false;
             time = 0;
-            time_gloadal = 0;
+            time_global = 0;
             isMousePressed = true;
             line.SetVertexCount(0);
             poinsOfLine.Clear();
@@ -86,7 +86,7 @@ public class line_renderer : MonoBehaviour
             sharici.stay = false;
             sphere_boom.stay = false;
         }
-        else if (Input.GetMouseButtonUp(0) && time_gloadal < 0.1f && dlina < 0.1f)
+        else if (Input.GetMouseButtonUp(0) && time_global < 0.1f && dlina < 0.1f)
         {
             dlina = 0f;
             isMousePressed = false;
@@ -117,7 +117,7 @@ public class line_renderer : MonoBehaviour
         }
         if (isMousePressed)
         {
-            time_gloadal += Time.deltaTime * 2f;
+            time_global += Time.deltaTime * 2f;
             if (dlina >= dlina_max && poinsOfLine.Count > 1)
             {
                 // Once the drawn length reaches the cap, the oldest segment is dropped and its
@@ -156,7 +156,7 @@ public class line_renderer : MonoBehaviour
                 }
                 // A very short or very young line stays a trigger, so it cannot block objects
                 // until it has been held briefly and has some length.
-                if (time_gloadal > 0.1f && dlina > 0.07f)
+                if (time_global > 0.1f && dlina > 0.07f)
                 {
                     collider.isTrigger = false;
                 }

@@ -9,7 +9,7 @@ public class score : MonoBehaviour {
     int money;
 
     public static int score_1;
-    public static int sc;
+    public static int round_score;
     int score_1_clone;
     int score_;
     int score_clone;
@@ -31,9 +31,9 @@ public class score : MonoBehaviour {
     Vector2 pos;
     int top_digit = -1;
     void Start () {
-        // The digit loop below divides score_1 down to zero, so sc keeps the round's score for
-        // other code to read.
-        sc = score_1;
+        // The digit loop below divides score_1 down to zero, so round_score keeps the round's
+        // score for other code to read.
+        round_score = score_1;
 
         money = PlayerPrefs.GetInt("money", 0);
         // Coins add up across rounds; each time this runs, the round's score is added once more.
